@@ -1,0 +1,350 @@
+using System;
+using System.Data;
+using System.Management;
+namespace MISC
+{
+	public class misc
+	{
+		/// <summary>
+		/// Builds report rows from WMI for each section that cdt enables and returns them in one
+		/// new table. A failed query for one class only affects that class's block, so later
+		/// sections still run.
+		/// </summary>
+		public DataTable getMiscDetails(System.Data.DataTable cdt, System.Management.ManagementScope Mgmt)
+		{
+			DataTableFilelds.TABLE dt = new DataTableFilelds.TABLE();
+			System.Data.DataTable tmdt = new System.Data.DataTable();
+			tmdt = dt.dTable();
+			GetRow.getrow getrow = new GetRow.getrow();
+			// CustmCheck decides from cdt whether this section runs. When it returns false no
+			// query is made and no rows for the header are added.
+			bool PowerManagementcheck = getrow.CustmCheck(cdt, "PowerManagement");
+			if (PowerManagementcheck == true)
+			{
+				try
+				{
+					// Battery Status Information
+					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_Battery");
+					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
+					// Get runs the query against the given scope, so a remote machine is read when
+					// Mgmt points to one. Connection or access errors surface here or during
+					// enumeration.
+					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					try
+					{
+						// A machine with no battery returns an empty collection and adds no rows,
+						// with no error row either.
+						foreach (ManagementObject Mngtray in MngtrayCollection)
+						{
+							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Name", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Caption", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "BatteryRechargeTime", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Availability", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "FullChargeCapacity", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "EstimatedRunTime", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "InstallDate", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							// FullChargeCapacity is also added above, so each battery produces
+							// this row twice.
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "FullChargeCapacity", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "ExpectedBatteryLife", Mngtray);
+							tmdt.Rows.Add(tmrn);
+						}
+					}
+					catch (Exception ex)
+					{
+						// A failure while enumerating batteries shows a message box rather than
+						// adding an error row, which blocks until the user closes it. Rows added
+						// before the failure stay in the table.
+						System.Windows.Forms.MessageBox.Show(ex.Message);
+					}
+
+				}
+				catch (Exception ex)
+				{
+					// The query failed before any row was added, so one row records the error
+					// message as both Item and Value, keeping the failure visible in the report.
+					System.Data.DataRow tmrn = tmdt.NewRow();
+					tmrn["CategoryId"] = "MISC";
+					tmrn["ItemHeader"] = "PowerManagement";
+					tmrn["ItemSub"] = "Battery";
+					tmrn["Item"] = ex.Message.ToString();
+					tmrn["Value"] = ex.Message.ToString();
+					tmdt.Rows.Add(tmrn);
+				}
+				try
+				{
+					// Battery Status Information
+					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_PortableBattery");
+					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
+					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					try
+					{
+						// Errors here and from the query above are swallowed, so a failed portable
+						// battery query leaves no trace in the table.
+						foreach (ManagementObject Mngtray in MngtrayCollection)
+						{
+							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Name", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Caption", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "BatteryRechargeTime", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "DesignVoltage", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "EstimatedChargeRemaining", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "EstimatedRunTime", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "ExpectedBatteryLife", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "FullChargeCapacity", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "MaxRechargeTime", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Manufacturer", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "TimeOnBattery", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "TimeToFullCharge", Mngtray);
+							tmdt.Rows.Add(tmrn);
+						}
+					}
+					catch (Exception ex)
+					{
+					}
+
+				}
+				catch (Exception ex)
+				{
+				}
+			}
+			bool CoolingDevicescheck = getrow.CustmCheck(cdt, "CoolingDevices");
+			if (CoolingDevicescheck == true)
+			{
+				try
+				{
+					// Fan Status Information
+					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_Fan");
+					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
+					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					try
+					{
+						// Enumeration errors are swallowed, while a query error is reported by the
+						// outer catch, so a partial fan list can appear without any error row.
+						foreach (ManagementObject Mngtray in MngtrayCollection)
+						{
+							DataRow dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "Name", Mngtray);
+							tmdt.Rows.Add(dtr);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "SystemName", Mngtray);
+							tmdt.Rows.Add(dtr);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "DesiredSpeed", Mngtray);
+							tmdt.Rows.Add(dtr);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "DeviceID", Mngtray);
+							tmdt.Rows.Add(dtr);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "ActiveCooling", Mngtray);
+							tmdt.Rows.Add(dtr);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "Status", Mngtray);
+							tmdt.Rows.Add(dtr);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "VariableSpeed", Mngtray);
+							tmdt.Rows.Add(dtr);
+						}
+					}
+					catch (Exception ex)
+					{
+					}
+
+				}
+				catch (Exception ex)
+				{
+					System.Data.DataRow tmrn = tmdt.NewRow();
+					tmrn["CategoryId"] = "MISC";
+					tmrn["ItemHeader"] = "CoolingDevices";
+					tmrn["ItemSub"] = "Fan";
+					tmrn["Item"] = ex.Message.ToString();
+					tmrn["Value"] = ex.Message.ToString();
+					tmdt.Rows.Add(tmrn);
+				}
+			}
+			bool Regionalcheck = getrow.CustmCheck(cdt, "Regional");
+			if (Regionalcheck == true)
+			{
+				try
+				{
+					// Regional Status Information
+					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_LocalTime");
+					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
+					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					try
+					{
+						foreach (ManagementObject Mngtray in MngtrayCollection)
+						{
+							// This row joins the separate hour, minute and second values into one
+							// display string. For example, 9, 5 and 7 give "9:5:7", with no zero
+							// padding.
+							System.Data.DataRow tmrn = tmdt.NewRow();
+							tmrn["CategoryId"] = "MISC";
+							tmrn["ItemHeader"] = "Region";
+							tmrn["ItemSub"] = "Time";
+							tmrn["Item"] = "Time";
+							try
+							{
+								tmrn["Value"] = Mngtray["Hour"] + ":" + Mngtray["Minute"] + ":" + Mngtray["Second"];
+							}
+							catch (Exception ex)
+							{
+								// The column name is "value" in lower case. DataTable column
+								// lookup ignores case when there is no exact match, so this still
+								// writes to the Value column.
+								tmrn["value"] = ex.Message.ToString();
+							}
+							tmdt.Rows.Add(tmrn);
+							// The separate parts are still added after the combined row, so the
+							// same values appear twice in different forms.
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Hour", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Minute", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Second", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = tmdt.NewRow();
+							tmrn["CategoryId"] = "MISC";
+							tmrn["ItemHeader"] = "Region";
+							tmrn["ItemSub"] = "Time";
+							tmrn["Item"] = "Date";
+							try
+							{
+								// The date is written day first with colons, for example
+								// 3:11:2024, not in the machine's regional format.
+								tmrn["Value"] = Mngtray["Day"] + ":" + Mngtray["Month"] + ":" + Mngtray["Year"];
+							}
+							catch (Exception ex)
+							{
+								tmrn["value"] = ex.Message.ToString();
+							}
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Day", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "DayOfWeek", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "WeekInMonth", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Month", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Quarter", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Year", Mngtray);
+							tmdt.Rows.Add(tmrn);
+						}
+					}
+					catch (Exception ex)
+					{
+					}
+				}
+				catch (Exception ex)
+				{
+					System.Data.DataRow tmrn = tmdt.NewRow();
+					tmrn["CategoryId"] = "MISC";
+					tmrn["ItemHeader"] = "Region";
+					tmrn["ItemSub"] = "Time";
+					tmrn["Item"] = ex.Message.ToString();
+					tmrn["Value"] = ex.Message.ToString();
+					tmdt.Rows.Add(tmrn);
+				}
+				try
+				{
+					// Regional Status Information
+					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_TimeZone");
+					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
+					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					try
+					{
+						foreach (ManagementObject Mngtray in MngtrayCollection)
+						{
+							// Bias is the zone's offset from UTC in minutes as WMI reports it,
+							// copied through without conversion.
+							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "Bias", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "Caption", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "DaylightBias", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "DaylightName", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "StandardYear", Mngtray);
+							tmdt.Rows.Add(tmrn);
+						}
+					}
+					catch (Exception ex)
+					{
+					}
+				}
+				catch (Exception ex)
+				{
+					System.Data.DataRow tmrn = tmdt.NewRow();
+					tmrn["CategoryId"] = "MISC";
+					tmrn["ItemHeader"] = "Region";
+					tmrn["ItemSub"] = "TimeZone";
+					tmrn["Item"] = ex.Message.ToString();
+					tmrn["Value"] = ex.Message.ToString();
+					tmdt.Rows.Add(tmrn);
+				}
+				try
+				{
+					// Regional Status Information
+					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_UTCTime");
+					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
+					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					try
+					{
+						foreach (ManagementObject Mngtray in MngtrayCollection)
+						{
+							// UTC fields are added one by one with no combined time or date row,
+							// unlike the local time block.
+							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Day", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "DayOfWeek", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Hour", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Minute", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Month", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Quarter", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Second", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "WeekInMonth", Mngtray);
+							tmdt.Rows.Add(tmrn);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Year", Mngtray);
+							tmdt.Rows.Add(tmrn);
+						}
+					}
+					catch (Exception ex)
+					{
+					}
+				}
+				catch (Exception ex)
+				{
+					System.Data.DataRow tmrn = tmdt.NewRow();
+					tmrn["CategoryId"] = "MISC";
+					tmrn["ItemHeader"] = "Region";
+					tmrn["ItemSub"] = "UTCTime";
+					tmrn["Item"] = ex.Message.ToString();
+					tmrn["Value"] = ex.Message.ToString();
+					tmdt.Rows.Add(tmrn);
+				}
+			}
+			// The table holds rows only for selected sections. It is empty when none is selected.
+			return tmdt;
+		}
+	}
+}
