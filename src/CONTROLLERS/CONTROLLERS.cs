@@ -1,9 +1,7 @@
 using System;
 using System.Management;
-using DBManager;
 using System.Data;
 using DataTableFilelds;
-using DataRowFilelds;
 using GetRow;
 
 namespace CONTROLLERS

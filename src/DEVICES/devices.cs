@@ -53,7 +53,7 @@ namespace DEVICES
                             dr = r.getRow(TableSys, "Devices", "Storage Devices", Man["Name"].ToString(), "Drive", Man);
                             TableSys.Rows.Add(dr);
 
-                            dr = r.getRow(TableSys, "Devices", "Storage Devices", Man["Name"].ToString(), "Manufacture", Man);
+                            dr = r.getRow(TableSys, "Devices", "Storage Devices", Man["Name"].ToString(), "Manufacturer", Man);
                             TableSys.Rows.Add(dr);
 
                             dr = r.getRow(TableSys, "Devices", "Storage Devices", Man["Name"].ToString(), "DriveIntegrity", Man);

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
 using SERVER;
 using System.Management;
 

@@ -190,9 +190,7 @@ namespace MOTHERBOARD
                         // slots with the same designation share one label.
                         DataRow row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "Name", itCollData);
                         dt.Rows.Add(row);
-                        // The property name is passed with a trailing semicolon exactly as
-                        // written. Any lookup by this name must match it character for character.
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "PurposeDescription;", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "PurposeDescription", itCollData);
                         dt.Rows.Add(row);
                         row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "SerialNumber", itCollData);
                         dt.Rows.Add(row);

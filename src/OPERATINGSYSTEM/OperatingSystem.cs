@@ -130,7 +130,7 @@ namespace OPERATINGSYSTEM
                             tbResult.Rows.Add(Win32_OperatingSystem);
                             Win32_OperatingSystem = gr.getRow(tbResult, "OperatingSystem", "Operatingsystem", "Operatingsystem", "SystemDevice", obj);
                             tbResult.Rows.Add(Win32_OperatingSystem);
-                            Win32_OperatingSystem = gr.getRow(tbResult, "OperatingSystem", "Operatingsystem", "Operatingsystem", "SystemDirectory;", obj);
+                            Win32_OperatingSystem = gr.getRow(tbResult, "OperatingSystem", "Operatingsystem", "Operatingsystem", "SystemDirectory", obj);
                             tbResult.Rows.Add(Win32_OperatingSystem);
                             Win32_OperatingSystem = gr.getRow(tbResult, "OperatingSystem", "Operatingsystem", "Operatingsystem", "WindowsDirectory", obj);
                             tbResult.Rows.Add(Win32_OperatingSystem);
@@ -181,11 +181,11 @@ namespace OPERATINGSYSTEM
                             tbResult.Rows.Add(Win32_PNPEntity);
                             Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", "Description", obj);
                             tbResult.Rows.Add(Win32_PNPEntity);
-                            Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", " DNSHostName", obj);
+                            Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", "DNSHostName", obj);
                             tbResult.Rows.Add(Win32_PNPEntity);
-                            Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", " Domain", obj);
+                            Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", "Domain", obj);
                             tbResult.Rows.Add(Win32_PNPEntity);
-                            Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", " DomainRole", obj);
+                            Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", "DomainRole", obj);
                             tbResult.Rows.Add(Win32_PNPEntity);
                             Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", "FrontPanelResetStatus", obj);
                             tbResult.Rows.Add(Win32_PNPEntity);
@@ -195,7 +195,7 @@ namespace OPERATINGSYSTEM
                             tbResult.Rows.Add(Win32_PNPEntity);
                             Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", "Model", obj);
                             tbResult.Rows.Add(Win32_PNPEntity);
-                            Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", " Name", obj);
+                            Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", "Name", obj);
                             tbResult.Rows.Add(Win32_PNPEntity);
                             Win32_PNPEntity = gr.getRow(tbResult, "OperatingSystem", "ComputerSystem", "ComputerSystem", "NetworkServerModeEnabled", obj);
                             tbResult.Rows.Add(Win32_PNPEntity);

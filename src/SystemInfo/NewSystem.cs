@@ -10,19 +10,19 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Management;
 using System.Net.NetworkInformation;
-using SystemInfo.COMPUTER;
-using SystemInfo.CONTROLLERS;
-using SystemInfo.MEMORY;
-using SystemInfo.MOTHERBOARD;
-using SystemInfo.OPERATINGSYSTEM;
-using SystemInfo.SOFTWARES;
-using SystemInfo.NETWORK;
-using SystemInfo.MULTIMEDIA;
-using SystemInfo.DISPLAY;
-using SystemInfo.SERVER;
-using SystemInfo.INPUT;
-using SystemInfo.DEVICES;
-using SystemInfo.FilesAndRegistry;
+using COMPUTER;
+using CONTROLLERS;
+using MEMORY;
+using MOTHERBOARD;
+using OPERATINGSYSTEM;
+using SOFTWARES;
+using NETWORK;
+using MULTIMEDIA;
+using DISPLAY;
+using SERVER;
+using INPUT;
+using DEVICES;
+using FilesAndRegistry;
 
 namespace SystemInfo
 {
@@ -227,7 +227,7 @@ namespace SystemInfo
             foreach (System.Data.DataRow row in preferencesTable.Rows)
             {
                 Label lblheader = null;
-                ProgressBar pg = null;
+                System.Windows.Forms.ProgressBar pg = null;
                 bool x_axis = true;
                 if (cIndex % 2 == 1)
                 {

@@ -1696,7 +1696,7 @@ namespace SystemInfo
         /// </summary>
         public DataTable getDataTable()
         {
-            DataTable dt = new DataTable();
+            DataTable dt = new DataTable("Table1");
             dt.Columns.Add("Path", typeof(string));
             dt.Columns.Add("Checked", typeof(string));
             dt.Columns.Add("InputType", typeof(string));
