@@ -71,6 +71,31 @@ namespace SystemInfo.Tests
             return texts;
         }
 
+        /// <summary>
+        /// Runs trigger, which opens a dialog of type T, and answers that dialog once it is shown.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> answer, Action trigger) where T : Form
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in new ArrayList(Application.OpenForms))
+                    {
+                        if (form is T && form.Visible)
+                        {
+                            timer.Stop();
+                            answer((T)form);
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                trigger();
+            }
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);

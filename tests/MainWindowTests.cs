@@ -8,24 +8,31 @@ namespace SystemInfo.Tests
 {
     public class MainWindowTests
     {
-        /// <summary>
-        /// Opens Get System as the main window does and presses its OK once it is shown.
-        /// </summary>
-        static NewSystem GetSystem(string remoteName, out DialogResult result)
+        static FrmMain Open()
         {
-            NewSystem newSystem = new NewSystem();
-            string choice = remoteName == null ? "localMechineRadioButton" : "remoteMechineRadioButton";
-            ((RadioButton)newSystem.Controls.Find(choice, true)[0]).Checked = true;
-            newSystem.Shown += delegate
+            FrmMain main = new FrmMain();
+            main.Show();
+            return main;
+        }
+
+        /// <summary>
+        /// Get System as the user runs it: the main window's button, a machine chosen in the
+        /// dialog, and Start.
+        /// </summary>
+        static void GetSystem(FrmMain main, string remoteName)
+        {
+            Helpers.WhenShown<NewSystem>(dialog =>
             {
-                if (remoteName != null)
-                {
-                    newSystem.Controls.Find("remoteSystemText", true)[0].Text = remoteName;
-                }
-                Helpers.Call(newSystem, "OK_Click", newSystem, EventArgs.Empty);
-            };
-            result = newSystem.ShowDialog();
-            return newSystem;
+                string choice = remoteName == null ? "localMechineRadioButton" : "remoteMechineRadioButton";
+                ((RadioButton)dialog.Controls.Find(choice, true)[0]).Checked = true;
+                dialog.Controls.Find("remoteSystemText", true)[0].Text = remoteName ?? "";
+                Helpers.Call(dialog, "OK_Click", dialog, EventArgs.Empty);
+            }, () => Helpers.Call(main, "btnGetSystem_Click", main, EventArgs.Empty));
+        }
+
+        static string LastSystem()
+        {
+            return FrmMain.currentSystemNames[FrmMain.currentIndex - 1];
         }
 
         static TreeNode Node(FrmMain main, params string[] path)
@@ -40,17 +47,13 @@ namespace SystemInfo.Tests
             return node;
         }
 
+        /// <summary>
+        /// Selects a node and returns the list view that shows it.
+        /// </summary>
         static ListView Select(FrmMain main, TreeNode node)
         {
             Helpers.Field<TreeView>(main, "treeMain").SelectedNode = node;
-            foreach (string name in new[] { "lvChildren", "lvItems", "lvDifferences" })
-            {
-                if (Helpers.Field<ListView>(main, name).Visible)
-                {
-                    return Helpers.Field<ListView>(main, name);
-                }
-            }
-            return null;
+            return new[] { "lvChildren", "lvItems", "lvDifferences" }.Select(name => Helpers.Field<ListView>(main, name)).Single(list => list.Visible);
         }
 
         static DataTable Table(params string[][] rows)
@@ -71,8 +74,7 @@ namespace SystemInfo.Tests
             Splasher.Status = "Loading";
             Assert.Equal("Loading", splash.Controls["lblStatus"].Text);
 
-            FrmMain main = new FrmMain();
-            main.Show();
+            FrmMain main = Open();
             Application.DoEvents();
 
             Assert.True(splash.IsDisposed);
@@ -83,21 +85,15 @@ namespace SystemInfo.Tests
         public void GetSystemPutsTheLocalMachineIntoCurrentView()
         {
             Helpers.NewWorkingFolder();
-            DialogResult result;
-            NewSystem newSystem = GetSystem(null, out result);
+            FrmMain main = Open();
 
-            Assert.Equal(DialogResult.OK, result);
-            Assert.StartsWith(Environment.MachineName + "(", newSystem.selSystem);
-            Assert.Equal("SystemName", newSystem.masterTable.Rows[0]["CategoryID"]);
+            GetSystem(main, null);
 
-            FrmMain main = new FrmMain();
-            main.Show();
-            main.addCurrentSystem(newSystem.selSystem, newSystem.masterTable);
-
-            Assert.Equal(newSystem.selSystem, FrmMain.currentSystemNames[FrmMain.currentIndex - 1]);
-            ListView items = Select(main, Node(main, "Current View", newSystem.selSystem, "Computer", "Services", "Print Spooler"));
-            Assert.Equal("Running", items.Items[1].SubItems[1].Text);
-            Assert.Equal("State", items.Items[1].Text);
+            Assert.StartsWith(Environment.MachineName + "(", LastSystem());
+            Assert.Equal(LastSystem(), Helpers.Field<TreeView>(main, "treeMain").SelectedNode.Text);
+            ListView items = Select(main, Node(main, "Current View", LastSystem(), "Computer", "Services", "Print Spooler"));
+            Assert.Equal(new[] { "State", "Running" }, new[] { items.Items[1].Text, items.Items[1].SubItems[1].Text });
+            Assert.NotNull(Node(main, "Current View", LastSystem(), "Memory", "PhysicalMemory", "Physical Memory 0"));
         }
 
         [Fact]
@@ -128,35 +124,38 @@ namespace SystemInfo.Tests
         public void AdminLoginKeepsTheCredentialsThatRemoteCollectionUses()
         {
             Helpers.NewWorkingFolder();
-            AdminLogin login = new AdminLogin();
-            login.Controls["txtUserName"].Text = "admin";
-            login.Controls["txtPassword"].Text = "secret";
-            Helpers.Call(login, "btnOK_Click", login, EventArgs.Empty);
-            Assert.Equal(DialogResult.OK, login.DialogResult);
+            FrmMain main = Open();
+            Helpers.WhenShown<AdminLogin>(login =>
+            {
+                login.Controls["txtUserName"].Text = "admin";
+                login.Controls["txtPassword"].Text = "secret";
+                Helpers.Call(login, "btnOK_Click", login, EventArgs.Empty);
+            }, () => Helpers.Call(main, "btnAdminLogin_Click", main, EventArgs.Empty));
 
-            DialogResult result;
-            NewSystem newSystem = GetSystem("127.0.0.2", out result);
+            GetSystem(main, "127.0.0.2");
 
-            Assert.Equal(DialogResult.OK, result);
-            Assert.StartsWith("SERVER2(", newSystem.selSystem);
-            Assert.Equal("Microsoft Windows Server 2003", Helpers.Value(newSystem.masterTable, "Computer", "Summary", "Computer", "Operating System"));
+            Assert.StartsWith("SERVER2(", LastSystem());
+            ListView items = Select(main, Node(main, "Current View", LastSystem(), "Computer", "Summary", "Computer"));
+            Assert.Contains(items.Items.Cast<ListViewItem>(), item => item.SubItems[1].Text == "Microsoft Windows Server 2003");
         }
 
         [Fact]
-        public void BrowseListsTheDomainsComputersAndReturnsTheChoice()
+        public void BrowseListsTheDomainsComputersAndPutsTheChoiceInTheNameBox()
         {
-            SystemsInDomain domain = new SystemsInDomain();
-            ListBox systems = (ListBox)domain.Controls["lstSystems"];
-            Helpers.Call(domain, "SystemsInDomain_Load", domain, EventArgs.Empty);
+            NewSystem newSystem = new NewSystem();
+            object[] listed = null;
+            Helpers.WhenShown<SystemsInDomain>(domain =>
+            {
+                ListBox systems = (ListBox)domain.Controls["lstSystems"];
+                listed = systems.Items.Cast<object>().ToArray();
+                systems.SelectedItem = "SERVER2";
+                Helpers.Call(domain, "btnOK_Click", domain, EventArgs.Empty);
+            }, () => Helpers.Call(newSystem, "BrowseDomain_Click", newSystem, EventArgs.Empty));
 
-            Assert.Equal(new object[] { "127.0.0.2", "SERVER2", "TESTPC" }, systems.Items.Cast<object>());
-            systems.SelectedItem = "SERVER2";
-            Helpers.Call(domain, "btnOK_Click", domain, EventArgs.Empty);
-            Assert.Equal("SERVER2", domain.str);
-            Assert.Equal(DialogResult.OK, domain.DialogResult);
+            Assert.Equal(new object[] { "127.0.0.2", "SERVER2", "TESTPC" }, listed);
+            Assert.Equal("SERVER2", newSystem.Controls.Find("remoteSystemText", true)[0].Text);
 
-            string empty = Helpers.NewWorkingFolder();
-            Environment.SetEnvironmentVariable("WMI_REPOSITORY", empty);
+            Environment.SetEnvironmentVariable("WMI_REPOSITORY", Helpers.NewWorkingFolder());
             try
             {
                 SystemsInDomain none = new SystemsInDomain();
@@ -173,26 +172,26 @@ namespace SystemInfo.Tests
         [Fact]
         public void CompareShowsTheValuesThatDifferUnderDifferenceView()
         {
-            FrmMain main = new FrmMain();
-            main.Show();
+            FrmMain main = Open();
             main.addCurrentSystem("PC1(1)", Table(new[] { "Computer", "Summary", "Computer", "Organization", "Example Ltd" }, new[] { "Computer", "Summary", "Computer", "SystemType", "X86-based PC" }));
             main.addCurrentSystem("PC2(2)", Table(new[] { "Computer", "Summary", "Computer", "Organization", "Other Ltd" }, new[] { "Computer", "Summary", "Computer", "SystemType", "X86-based PC" }));
             Helpers.Field<TreeView>(main, "treeMain").SelectedNode = Node(main, "Current View", "PC1(1)", "Computer");
             Helpers.Call(main, "btnSetMaster_Click", main, EventArgs.Empty);
             Assert.Equal("PC1(1)", FrmMain.masterName);
 
-            CurrentViewSystems choice = new CurrentViewSystems();
-            Helpers.Call(choice, "currentViewSystems_Load", choice, EventArgs.Empty);
-            CheckedListBox systems = (CheckedListBox)choice.Controls["checkedLstCVS"];
-            Assert.DoesNotContain("PC1(1)", systems.Items.Cast<object>());
-            systems.SetItemChecked(systems.Items.IndexOf("PC2(2)"), true);
             string differenceName = "Diff" + Guid.NewGuid().ToString("N");
-            choice.Controls["txtDifferenceName"].Text = differenceName;
-            Helpers.Call(choice, "btnOkCVS_Click", choice, EventArgs.Empty);
-            main.addDifference(choice.differenceName, choice.selectedSystemNameCVS);
+            object[] offered = null;
+            Helpers.WhenShown<CurrentViewSystems>(choice =>
+            {
+                CheckedListBox systems = (CheckedListBox)choice.Controls["checkedLstCVS"];
+                offered = systems.Items.Cast<object>().ToArray();
+                systems.SetItemChecked(systems.Items.IndexOf("PC2(2)"), true);
+                choice.Controls["txtDifferenceName"].Text = differenceName;
+                Helpers.Call(choice, "btnOkCVS_Click", choice, EventArgs.Empty);
+            }, () => Helpers.Call(main, "btnCompare_Click", main, EventArgs.Empty));
 
-            TreeNode leaf = Node(main, "Difference View", differenceName, "Computer", "Summary", "Computer");
-            ListView values = Select(main, leaf);
+            Assert.DoesNotContain("PC1(1)", offered);
+            ListView values = Select(main, Node(main, "Difference View", differenceName, "Computer", "Summary", "Computer"));
             Assert.Single(values.Items);
             Assert.Equal(new[] { "Organization", "Example Ltd", "Other Ltd" }, new[] { values.Items[0].Text, values.Items[0].SubItems[1].Text, values.Items[0].SubItems[2].Text });
             Assert.Equal("PC2(2)", values.Columns[2].Text);
@@ -207,8 +206,7 @@ namespace SystemInfo.Tests
         [Fact]
         public void BrowsingListsChildrenMovesUpAndBackAndSortsOnAColumnClick()
         {
-            FrmMain main = new FrmMain();
-            main.Show();
+            FrmMain main = Open();
             main.addCurrentSystem("PC3(3)", Table(new[] { "Computer", "Summary", "Computer", "SystemType", "X86-based PC" }, new[] { "Computer", "Summary", "Computer", "Organization", "Example Ltd" }, new[] { "Computer", "Services", "Telnet", "State", "Stopped" }));
             TreeView tree = Helpers.Field<TreeView>(main, "treeMain");
 

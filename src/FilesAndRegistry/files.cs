@@ -204,6 +204,11 @@ namespace FilesAndRegistry
         private string CompleteKey = string.Empty;
 
         /// <summary>
+        /// Raised after each row of the key table with the share of rows done, from 0 to 100.
+        /// </summary>
+        public event RegistryProgressEventHandler RegistryProgress;
+
+        /// <summary>
         /// Recurses depth first through every subkey, reading values before going deeper. An
         /// unreadable branch is skipped and its siblings continue.
         /// </summary>
@@ -332,6 +337,10 @@ namespace FilesAndRegistry
                     }
                     catch (Exception ex)
                     { }
+                    if (RegistryProgress != null)
+                    {
+                        RegistryProgress(this, new RegistryProgressEventArgs((i + 1) * 100 / regTable.Rows.Count));
+                    }
                 }
             }
             catch (Exception ex)

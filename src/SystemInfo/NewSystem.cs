@@ -787,6 +787,7 @@ namespace SystemInfo
                         DataSet dataSet = new DataSet();
                         dataSet.ReadXml("HKEYTable.xml");                        
                         RegistryClass reg = new RegistryClass();
+                        reg.RegistryProgress += new RegistryProgressEventHandler(reg_RegistryProgress);
                         arrayOfTable[13] = reg.getRegistry(dataSet.Tables[0],  regSelSystem);
                     }
                     catch (System.Exception ex)
