@@ -95,6 +95,7 @@ namespace SystemInfo.Tests
             Assert.Equal(new[] { "There are more than 10000 folders for this path" + folder + @"Big\\" }, messages);
             Assert.False(Helpers.Field<CheckedListBox>(preferences, "lbDirectoryAdd").GetItemChecked(0));
             Assert.Equal(before, File.ReadAllText("FilesTable.xml"));
+            Directory.Delete(folder + "Big", true);
         }
 
         [Fact]
