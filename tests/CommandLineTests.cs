@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace SystemInfo.Tests
@@ -16,6 +17,17 @@ namespace SystemInfo.Tests
         static void Main(params string[] args)
         {
             typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+        }
+
+        /// <summary>
+        /// Shows the ProgressBar as Main does and, as the process does before it ends, waits for
+        /// its collection thread.
+        /// </summary>
+        static void Collect()
+        {
+            ProgressBar progressBar = new ProgressBar();
+            progressBar.ShowDialog();
+            Helpers.Field<Thread>(progressBar, "main").Join();
         }
 
         [Fact]
@@ -57,7 +69,7 @@ namespace SystemInfo.Tests
             Program.systemName = Environment.MachineName;
             Program.Path = folder;
 
-            new ProgressBar().ShowDialog();
+            Collect();
 
             string[] written = Directory.GetFiles(folder, Environment.MachineName + "(*)$(*).xml");
             Assert.Single(written);
@@ -81,7 +93,7 @@ namespace SystemInfo.Tests
             Program.password = "secret";
             Program.Path = folder;
 
-            var messages = Helpers.MessageBoxes(() => new ProgressBar().ShowDialog());
+            var messages = Helpers.MessageBoxes(Collect);
 
             Assert.StartsWith("The RPC server is unavailable.", messages[0]);
             Assert.Empty(Directory.GetFiles(folder, "*(*)$(*).xml"));
