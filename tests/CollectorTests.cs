@@ -72,8 +72,16 @@ namespace SystemInfo.Tests
             Assert.Equal("SYSTEM", Helpers.Value(local, "Computer", "Process", "spoolsv.exe(888)", "OwnerName"));
             Assert.Equal("0", Helpers.Value(local, "Computer", "Process", "spoolsv.exe(888)", "cpu"));
             Assert.Equal("", Helpers.Value(local, "Computer", "Process", "System(4)", "OwnerName"));
-            // Outside XP the raw counters are read.
-            Assert.Equal("937500000", Helpers.Value(server, "Computer", "Process", "w3wp.exe(1520)", "cpu"));
+            // Server 2003, as every system after Windows 2000, has the formatted counters.
+            Assert.Equal("6", Helpers.Value(server, "Computer", "Process", "w3wp.exe(1520)", "cpu"));
+        }
+
+        [Fact]
+        public void SystemMemoryComesFromTheComputerSystemOnEveryWindows()
+        {
+            DataTable server = new COMPUTER.computer().getComputerDetails(Helpers.Chosen("Summary"), Server2());
+
+            Assert.Equal("4096 (MB)", Helpers.Value(server, "Computer", "Summary", "Motherboard", "System Memory"));
         }
 
         [Fact]
@@ -82,6 +90,8 @@ namespace SystemInfo.Tests
             DataTable os = new OPERATINGSYSTEM.operatingsystem().getOperatingsystemDetails(Helpers.Chosen("OperatingSystemInfo", "ComputerSystem"), Local);
             DataTable board = new MOTHERBOARD.motherboard().getMotherboardDetails(Helpers.Chosen("SystemSlot"), Local);
             DataTable devices = new DEVICES.devices().getDeviceDetails(Helpers.Chosen("StorageDevices"), Local);
+            DataTable controllers = new CONTROLLERS.Controllers().getControllers(Helpers.Chosen("USBController"), Local);
+            DataTable network = new NETWORK.network().getNetworkDetails(Helpers.Chosen("NetworkAdapterConfiguration"), Local, Local, "TESTPC");
 
             Assert.Equal(@"C:\WINDOWS\system32", Helpers.Value(os, "OperatingSystem", "Operatingsystem", "Operatingsystem", "SystemDirectory"));
             Assert.Equal("testpc", Helpers.Value(os, "OperatingSystem", "ComputerSystem", "ComputerSystem", "DNSHostName"));
@@ -89,6 +99,9 @@ namespace SystemInfo.Tests
             Assert.Equal("TESTPC", Helpers.Value(os, "OperatingSystem", "ComputerSystem", "ComputerSystem", "Name"));
             Assert.Equal("PCI slot", Helpers.Value(board, "MotherBoard", "SystemSlot", "PCI1", "PurposeDescription"));
             Assert.Equal("(Standard disk drives)", Helpers.Value(devices, "Devices", "Storage Devices", @"\\.\PHYSICALDRIVE0", "Manufacturer"));
+            Assert.Equal("1,2", Helpers.Value(controllers, "Controllers", "USBController", @"Standard OpenHCD USB Host Controller--PCI\VEN_8086&DEV_7112", "PowerManagementCapabilities[]"));
+            // The adapter's own address, not what DNS answers for the machine's name.
+            Assert.Equal("192.0.2.10", Helpers.Value(network, "Network", "NetworkAdapterConfiguration", "Intel(R) PRO/1000 MT Network Connection", "IPAddress"));
         }
 
         [Fact]
@@ -106,6 +119,20 @@ namespace SystemInfo.Tests
             Assert.Equal("setup.exe", Helpers.Value(rows, "Files", @"C:\\Data\\", "setup.exe", "FileName"));
             Assert.Equal("3072KB", Helpers.Value(rows, "Files", @"C:\\Data\\", "setup.exe", "FileSize"));
             Assert.Equal("1.0.0.1", Helpers.Value(rows, "Files", @"C:\\Data\\", "setup.exe", "Version"));
+            Assert.Equal(new System.DateTime(2024, 3, 1, 12, 0, 0).ToString(), Helpers.Value(rows, "Files", @"C:\\Data\\", "setup.exe", "Date Modified"));
+        }
+
+        [Fact]
+        public void FilesOfEveryChosenFolderTakeTheSubfoldersTheScopesMachineLists()
+        {
+            DataTable folders = new FilesAndRegistry.Files().getDataTable();
+            folders.Rows.Add(@"C:\\Data\\", "True");
+            folders.Rows.Add(@"C:\\Logs\\", "True");
+
+            DataTable rows = new FilesAndRegistry.Files().getData(folders, Local);
+
+            Assert.Equal("notes.txt", Helpers.Value(rows, "Files", @"C:\\Data\\Sub\\", "notes.txt", "FileName"));
+            Assert.Equal("app.log", Helpers.Value(rows, "Files", @"C:\\Logs\\Old\\", "app.log", "FileName"));
         }
 
         [Fact]

@@ -66,6 +66,7 @@ namespace SystemInfo.Tests
         public void TheProgressBarCollectsEveryCategoryIntoNameTimeDateXml()
         {
             string folder = Helpers.NewWorkingFolder();
+            File.WriteAllText("FilesTable.xml", @"<NewDataSet><Table1><Path>C:\\Data\\</Path><Checked>True</Checked><InputType>USER</InputType></Table1></NewDataSet>");
             Program.systemName = Environment.MachineName;
             Program.Path = folder;
 
@@ -82,6 +83,8 @@ namespace SystemInfo.Tests
             {
                 Assert.NotEmpty(rows.Select("CategoryID = '" + category + "'"));
             }
+            // The chosen folder's subfolders as the collected machine lists them.
+            Assert.NotEmpty(rows.Select(@"ItemHeader = 'C:\\Data\\Sub\\' AND Item = 'FileName'"));
         }
 
         [Fact]
@@ -97,6 +100,29 @@ namespace SystemInfo.Tests
 
             Assert.StartsWith("The RPC server is unavailable.", messages[0]);
             Assert.Empty(Directory.GetFiles(folder, "*(*)$(*).xml"));
+
+            // Without the chosen categories nothing can be collected.
+            File.Delete("Custom.xml");
+            Program.systemName = Environment.MachineName;
+            messages = Helpers.MessageBoxes(Collect);
+
+            Assert.Contains("Custom.xml", messages[0]);
+            Assert.Empty(Directory.GetFiles(folder, "*(*)$(*).xml"));
+        }
+
+        [Fact]
+        public void EncryptedFilesReplaceWhatTheOutputFileHeld()
+        {
+            string folder = Helpers.NewWorkingFolder();
+            File.WriteAllText(folder + "plain.txt", "trial");
+            File.WriteAllText(folder + "out.bin", new string('x', 100));
+            File.WriteAllText(folder + "back.txt", new string('y', 100));
+
+            new bCryp().Encrypt(folder + "plain.txt", folder + "out.bin", "key");
+            new bCryp().Decrypt(folder + "out.bin", folder + "back.txt", "key");
+
+            Assert.Equal(16, new FileInfo(folder + "out.bin").Length);
+            Assert.Equal("trial", File.ReadAllText(folder + "back.txt"));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -85,6 +86,7 @@ namespace SystemInfo.Tests
         public void GetSystemPutsTheLocalMachineIntoCurrentView()
         {
             Helpers.NewWorkingFolder();
+            File.WriteAllText("FilesTable.xml", @"<NewDataSet><Table1><Path>C:\\Data\\</Path><Checked>True</Checked><InputType>USER</InputType></Table1></NewDataSet>");
             FrmMain main = Open();
 
             GetSystem(main, null);
@@ -94,12 +96,16 @@ namespace SystemInfo.Tests
             ListView items = Select(main, Node(main, "Current View", LastSystem(), "Computer", "Services", "Print Spooler"));
             Assert.Equal(new[] { "State", "Running" }, new[] { items.Items[1].Text, items.Items[1].SubItems[1].Text });
             Assert.NotNull(Node(main, "Current View", LastSystem(), "Memory", "PhysicalMemory", "Physical Memory 0"));
+            // The chosen folder's subfolders as the collected machine lists them.
+            Assert.NotNull(Node(main, "Current View", LastSystem(), "Files", @"C:\\Data\\Sub\\", "notes.txt"));
         }
 
         [Fact]
         public void GetSystemReportsRefusedAndUnreachableMachinesAndStaysOpen()
         {
             Helpers.NewWorkingFolder();
+            // The error log cannot be written here; the messages come all the same.
+            Directory.Delete("c:");
             AdminLogin.userName = "admin";
             AdminLogin.passWord = "wrong";
             NewSystem newSystem = new NewSystem();

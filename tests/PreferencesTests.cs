@@ -73,6 +73,13 @@ namespace SystemInfo.Tests
             Helpers.Call(preferences, "btnDelete_Click", preferences, EventArgs.Empty);
             Assert.Equal(new[] { folder + @"Logs\\" }, Saved("FilesTable.xml", "Path"));
 
+            // A checked folder that is gone saves nothing and keeps the form open.
+            Directory.Delete(folder + "Logs", true);
+            var gone = Helpers.MessageBoxes(() => Helpers.Call(preferences, "button1_Click", preferences, EventArgs.Empty));
+            Assert.Contains("Logs", gone.Single());
+            Assert.False(preferences.IsDisposed);
+            Assert.Equal(new[] { "True" }, Saved("FilesTable.xml", "Checked"));
+
             folders.SetItemChecked(0, false);
             Helpers.Call(preferences, "button1_Click", preferences, EventArgs.Empty);
             Assert.Equal(new[] { "False" }, Saved("FilesTable.xml", "Checked"));

@@ -227,7 +227,7 @@ namespace COMPUTER
                 #region Memory
                 try
                 {
-                    ObjectQuery getMemoryInfo = new ObjectQuery("SELECT * FROM Win32_LogicalMemoryConfiguration");
+                    ObjectQuery getMemoryInfo = new ObjectQuery("SELECT * FROM Win32_ComputerSystem");
                     ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, getMemoryInfo);
                     ManagementObjectCollection OSCollection = OSSearcher.Get();
                     foreach (ManagementObject queryObj in OSCollection)
@@ -237,11 +237,11 @@ namespace COMPUTER
                         r["ItemHeader"] = "Summary";
                         r["ItemSub"] = "Motherboard";
                         r["Item"] = "System Memory";
-                        // The property is read in kilobytes, so dividing once by 1024 gives
-                        // megabytes; for example 4194304 becomes 4096 (MB). Integer division drops
-                        // any remainder.
+                        // The property is read in bytes, so dividing twice by 1024 gives megabytes;
+                        // for example 4294967296 becomes 4096 (MB). Integer division drops any
+                        // remainder.
                         Int64 totalMemory = Convert.ToInt64(queryObj["TotalPhysicalMemory"]);
-                        Int64 totalMemoryInMB = (totalMemory / 1024);
+                        Int64 totalMemoryInMB = (totalMemory / 1024 / 1024);
                         r["Value"] = totalMemoryInMB + " (MB)";
                         dt.Rows.Add(r);
                     }
@@ -512,13 +512,9 @@ namespace COMPUTER
                     foreach (ManagementObject queryObj in QueryCollect)
                     {
                         IPAddress ipAddress1 = null;
-                        IPHostEntry ipHostEntry = null;
-                        // The IP is resolved by DNS from the system name, not read from the
-                        // adapter, so it can belong to a different interface than the MAC reported
-                        // below. If the lookup fails, the outer catch drops both rows.
-                        ipHostEntry = Dns.GetHostEntry(Sysname);
-                        // The first address in the list is taken; that can be an IPv6 address.
-                        ipAddress1 = ipHostEntry.AddressList[0];
+                        // The IP is read from the same adapter as the MAC reported below; the first
+                        // address in its list is its IPv4 one.
+                        ipAddress1 = IPAddress.Parse(((string[])queryObj["IPAddress"])[0]);
                         System.Data.DataRow r;
                         r = dt.NewRow();
                         r["CategoryID"] = "Computer";
@@ -775,14 +771,15 @@ namespace COMPUTER
                         foreach (ManagementObject queryObj in OSVersionCP)
                         {
                             OSVersionNumber = queryObj["Caption"].ToString();
-                            // OSVersionLength holds the index of "XP" in the OS caption, or -1
-                            // when it is absent. Only captions containing "XP" select the
-                            // formatted counters; every other system gets raw counter values.
-                            OSVersionLength = OSVersionNumber.LastIndexOf("XP");
+                            // OSVersionLength holds the index of "2000" in the OS caption, or -1
+                            // when it is absent. Windows 2000 has no formatted counters, so only
+                            // it gets raw counter values; XP and every later system get the
+                            // formatted ones.
+                            OSVersionLength = OSVersionNumber.LastIndexOf("2000");
                         }
 
                         ManagementObjectCollection perfCollection;
-                        if (OSVersionLength >= 0)
+                        if (OSVersionLength < 0)
                         {
                             perfCollection = getProcessCollection("SELECT * FROM Win32_PerfFormattedData_PerfProc_Process");
                         }
@@ -795,9 +792,8 @@ namespace COMPUTER
                         {
                             ProcessesPerformanceDictionary.ProcessPerf PPF = new ProcessesPerformanceDictionary.ProcessPerf();
                             ProcessesPerformanceDictionary.structPerformance SPI = new ProcessesPerformanceDictionary.structPerformance();
-                            // PercentProcessorTime from the raw class is a cumulative counter, not
-                            // a percentage, so the two branches above give values on different
-                            // scales.
+                            // PercentProcessorTime from the raw class, read on Windows 2000 only,
+                            // is a cumulative counter, not a percentage.
                             SPI.stringPercentProcessorTime = queryObj.Properties["PercentProcessorTime"].Value.ToString();
                             SPI.stringVirtualBytes = queryObj["VirtualBytes"].ToString();
                             PPF.Value = SPI;

@@ -1,6 +1,7 @@
 using System;
 using System.Management;
 using System.Data;
+using System.Linq;
 using DataTableFilelds;
 using GetRow;
 
@@ -601,59 +602,59 @@ namespace CONTROLLERS
                         {
                             DataRow dr;
                             //Availability
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "Availability", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "Availability", mobj);
                             dt.Rows.Add(dr);
 
                             //Capabilities[]
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "Capabilities[]", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "Capabilities[]", mobj);
                             dt.Rows.Add(dr);
 
                             //CapabilityDescriptions[]
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "CapabilityDescriptions[]", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "CapabilityDescriptions[]", mobj);
                             dt.Rows.Add(dr);
 
                             //Name
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "Name", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "Name", mobj);
                             dt.Rows.Add(dr);
 
                             //ConfigManagerErrorCode
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "ConfigManagerErrorCode", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "ConfigManagerErrorCode", mobj);
                             dt.Rows.Add(dr);
 
                             //ConfigManagerUserConfig
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "ConfigManagerUserConfig", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "ConfigManagerUserConfig", mobj);
                             dt.Rows.Add(dr);
 
                             //CreationClassName
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "CreationClassName", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "CreationClassName", mobj);
                             dt.Rows.Add(dr);
 
                             //DeviceID
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "DeviceID", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "DeviceID", mobj);
                             dt.Rows.Add(dr);
 
                             //OSAutoDiscovered
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "OSAutoDiscovered", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "OSAutoDiscovered", mobj);
                             dt.Rows.Add(dr);
 
                             //PNPDeviceID
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "PNPDeviceID", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "PNPDeviceID", mobj);
                             dt.Rows.Add(dr);
 
                             //PowerManagementCapabilities[]
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "PowerManagementCapabilities[]", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "PowerManagementCapabilities[]", mobj);
                             dt.Rows.Add(dr);
 
                             //PowerManagementSupported
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "PowerManagementSupported", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "PowerManagementSupported", mobj);
                             dt.Rows.Add(dr);
 
                             //SystemCreationClassName
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "SystemCreationClassName", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "SystemCreationClassName", mobj);
                             dt.Rows.Add(dr);
 
                             //SystemName
-                            dr = GetRow(dt, "ParallelPort", "ParallelPort", "SystemName", mobj);
+                            dr = GetRow(dt, "ParallelPort", mobj["Name"].ToString() + "--" + mobj["DeviceID"].ToString(), "SystemName", mobj);
                             dt.Rows.Add(dr);
                         }
                     }
@@ -691,8 +692,10 @@ namespace CONTROLLERS
             try
             {
                 // The value is stored as text, so numbers and booleans lose their type. For
-                // example, a numeric code of 0 is stored as "0".
-                dr["Value"] = v[i].ToString();
+                // example, a numeric code of 0 is stored as "0". An array property, named with
+                // a [] suffix, is read without it and lists its elements, such as "1,2".
+                object value = v[i.Replace("[]", "")];
+                dr["Value"] = value is Array ? string.Join(",", ((Array)value).Cast<object>()) : value.ToString();
             }
             catch (Exception)
             {

@@ -43,14 +43,32 @@ namespace FilesAndRegistry
         }
 
         /// <summary>
-        /// Adds every subfolder of each chosen folder, then lists the files. The subfolders are
-        /// found with Directory on the machine running this code, not through Mgmt, so on a remote
-        /// scope they come from the local disk.
+        /// Every subfolder below path, such as "C:\Data" or "C:\\Data\\", at any depth, as
+        /// Win32_Directory lists them on the machine of Mgmt.
+        /// </summary>
+        public List<string> getSubFolders(string path, ManagementScope Mgmt)
+        {
+            List<string> folders = new List<string>();
+            path = path.Replace(@"\\", @"\").TrimEnd('\\');
+            // The children of C:\Data are the folders on drive C: whose Path is \Data\.
+            string parent = (path.Substring(2) + @"\").Replace(@"\", @"\\").Replace("'", "\\'");
+            SelectQuery query = new SelectQuery("Win32_Directory", "Drive='" + path.Substring(0, 2) + "' AND Path='" + parent + "'");
+            foreach (ManagementObject folder in new ManagementObjectSearcher(Mgmt, query).Get())
+            {
+                folders.Add(folder["Name"].ToString());
+                folders.AddRange(getSubFolders(folder["Name"].ToString(), Mgmt));
+            }
+            return folders;
+        }
+
+        /// <summary>
+        /// Adds every subfolder of each chosen folder, as the machine of Mgmt lists them, then
+        /// lists the files.
         /// </summary>
         public DataTable getData(DataTable fileTable, ManagementScope Mgmt)
         {
             DataTableFilelds.TABLE tableField = new DataTableFilelds.TABLE();
-            DataTable dtTable = new DataTable();
+            DataTable dtTable = getDataTable();
             DataTable dt = tableField.dTable();
             try
             {
@@ -63,17 +81,16 @@ namespace FilesAndRegistry
                         string path = fileTable.Rows[i][0].ToString();
                         path.Substring(0, 2).Trim();
                         path.Substring(2).Trim();
-                        // dtTable is recreated for every chosen row, so only the subfolders of the
-                        // last chosen folder reach the Merge below.
-                        dtTable = getDataTable();
-                        string[] pathDirectory = Directory.GetDirectories(path, "*", SearchOption.AllDirectories);
-                        for (int j = 0; j < pathDirectory.Length; j++)
+                        // dtTable gathers the subfolders of every chosen folder for the Merge
+                        // below.
+                        List<string> pathDirectory = getSubFolders(path, Mgmt);
+                        for (int j = 0; j < pathDirectory.Count; j++)
                         {
                             DataRow dri = dtTable.NewRow();
-                            // The path gets two literal backslashes, because a verbatim string
-                            // does not treat them as an escape. getfiles later drops these last
-                            // two characters.
-                            dri[0] = pathDirectory[j] + @"\\";
+                            // The path is written with doubled backslashes, as WQL needs them and
+                            // the chosen folders are stored, and ends in two literal backslashes,
+                            // which getfiles later drops.
+                            dri[0] = pathDirectory[j].Replace(@"\", @"\\") + @"\\";
                             dri[1] = "True";
                             dtTable.Rows.Add(dri);
                         }
@@ -149,9 +166,7 @@ namespace FilesAndRegistry
                                         dt.Rows.Add(row);
                                         row = getvalue.getRow(dt, "Files", path, itCollData["FileName"].ToString() + "." + itCollData["Extension"], "Version", itCollData);
                                         dt.Rows.Add(row);
-                                        // The row named "Date Modified" is filled from
-                                        // CreationDate.
-                                        string modifiedDate = getvalue.convertToDate("CreationDate", itCollData);
+                                        string modifiedDate = getvalue.convertToDate("LastModified", itCollData);
                                         row = getvalue.addRow(dt, "Files", path, itCollData["FileName"].ToString() + "." + itCollData["Extension"], "Date Modified", modifiedDate);
                                         dt.Rows.Add(row);
                                         row = getvalue.getRow(dt, "Files", path, itCollData["FileName"].ToString() + "." + itCollData["Extension"], "FileType", itCollData);
@@ -160,10 +175,14 @@ namespace FilesAndRegistry
                                     }
                                 }
                                 catch (Exception ex)
-                                { }
+                                {
+                                    // A failed enumeration is recorded as an error row, not as an
+                                    // empty folder.
+                                    flag = 1;
+                                    dt.Rows.Add(getvalue.addRow(dt, "Files", path, "", ex.Message, ex.Message));
+                                }
                                 // flag stays 0 only when the enumeration produced nothing, so a
-                                // folder marker row is added there. That row is also added if the
-                                // enumeration failed before its first file.
+                                // folder marker row is added there.
                                 if (flag == 0)
                                 {
                                     DataRow row = dt.NewRow();
@@ -228,6 +247,7 @@ namespace FilesAndRegistry
                         RegistryKey regkeyreadnext = regKeyRead.OpenSubKey(keyNames[k].ToString());
                         readRegValues(regkeyreadnext);
                         addkey(regkeyreadnext);
+                        regkeyreadnext.Close();
                     }
                     catch (Exception ex)
                     { }
@@ -325,14 +345,17 @@ namespace FilesAndRegistry
                         if (regTable.Rows[i][1].ToString() == "True")
                         {
                             this.KeyName = regTable.Rows[i][0].ToString();
-                            RegistryKey regKeyRead = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine,
-                        system).OpenSubKey(KeyName);
+                            RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine,
+                        system);
+                            RegistryKey regKeyRead = baseKey.OpenSubKey(KeyName);
                             // CompleteKey must be set before the reads below, because
                             // readRegValues uses its length to make item paths relative.
                             CompleteKey = regKeyRead.Name.ToString();
 
                             readRegValues(regKeyRead);
                             addkey(regKeyRead);
+                            regKeyRead.Close();
+                            baseKey.Close();
                         }
                     }
                     catch (Exception ex)

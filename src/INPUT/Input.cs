@@ -13,8 +13,8 @@ namespace INPUT
     public class input
     {
         /// <summary>
-        /// Each category runs only when cdt names it, and a failing query leaves that category
-        /// empty without affecting the other.
+        /// Each category runs only when cdt names it, and a failing query leaves an error row in
+        /// that category without affecting the other.
         /// </summary>
         public DataTable getInputDetails(DataTable cdt, ManagementScope Mgmt)
         {
@@ -65,11 +65,12 @@ namespace INPUT
                     }
                     catch (Exception e)
                     {
+                        dt.Rows.Add(gr.addRow(dt, "InPut", "Keyboard", "Keyboard", e.Message, e.Message));
                     }
                 }
                 catch (Exception ex)
                 {
-
+                    dt.Rows.Add(gr.addRow(dt, "InPut", "Keyboard", "Keyboard", ex.Message, ex.Message));
                 }
             }
             #endregion
@@ -119,12 +120,12 @@ namespace INPUT
                     }
                     catch (Exception e)
                     {
-
+                        dt.Rows.Add(gr.addRow(dt, "InPut", "Mouse", "Mouse", e.Message, e.Message));
                     }
                 }
                 catch (Exception ex)
                 {
-
+                    dt.Rows.Add(gr.addRow(dt, "InPut", "Mouse", "Mouse", ex.Message, ex.Message));
                 }
             }
 

@@ -87,8 +87,8 @@ namespace MISC
 					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
 					try
 					{
-						// Errors here and from the query above are swallowed, so a failed portable
-						// battery query leaves no trace in the table.
+						// Errors here and from the query above are recorded as an error row, as the
+						// other sections do.
 						foreach (ManagementObject Mngtray in MngtrayCollection)
 						{
 							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Name", Mngtray);
@@ -119,11 +119,13 @@ namespace MISC
 					}
 					catch (Exception ex)
 					{
+						tmdt.Rows.Add(getrow.addRow(tmdt, "MISC", "PowerManagement", "PortableBattery", ex.Message, ex.Message));
 					}
 
 				}
 				catch (Exception ex)
 				{
+					tmdt.Rows.Add(getrow.addRow(tmdt, "MISC", "PowerManagement", "PortableBattery", ex.Message, ex.Message));
 				}
 			}
 			bool CoolingDevicescheck = getrow.CustmCheck(cdt, "CoolingDevices");
@@ -137,8 +139,8 @@ namespace MISC
 					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
 					try
 					{
-						// Enumeration errors are swallowed, while a query error is reported by the
-						// outer catch, so a partial fan list can appear without any error row.
+						// Enumeration errors, like a query error in the outer catch, add an error row
+						// after the fans read so far.
 						foreach (ManagementObject Mngtray in MngtrayCollection)
 						{
 							DataRow dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "Name", Mngtray);
@@ -159,6 +161,7 @@ namespace MISC
 					}
 					catch (Exception ex)
 					{
+						tmdt.Rows.Add(getrow.addRow(tmdt, "MISC", "CoolingDevices", "Fan", ex.Message, ex.Message));
 					}
 
 				}

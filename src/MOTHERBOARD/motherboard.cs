@@ -185,36 +185,35 @@ namespace MOTHERBOARD
 
                     foreach (ManagementObject itCollData in queryCollection)
                     {
-                        // Slots are labelled by their own SlotDesignation. If that property is
-                        // null, ToString throws and the rest of the slot section is skipped. Two
-                        // slots with the same designation share one label.
-                        DataRow row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "Name", itCollData);
+                        // Slots are labelled by their own SlotDesignation, empty when it is null.
+                        // Two slots with the same designation share one label.
+                        DataRow row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "Name", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "PurposeDescription", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "PurposeDescription", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "SerialNumber", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "SerialNumber", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "CurrentUsage", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "CurrentUsage", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "CreationClassName", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "CreationClassName", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "Manufacturer", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "Manufacturer", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "Number", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "Number", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "Shared", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "Shared", itCollData);
                         dt.Rows.Add(row);
                         // SerialNumber is requested twice per slot, so each slot yields two
                         // identical rows for it.
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "SerialNumber", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "SerialNumber", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "SlotDesignation", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "SlotDesignation", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "Tag", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "Tag", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "Status", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "Status", itCollData);
                         dt.Rows.Add(row);
-                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", itCollData["SlotDesignation"].ToString(), "Version", itCollData);
+                        row = gr.getRow(dt, "MotherBoard", "SystemSlot", Convert.ToString(itCollData["SlotDesignation"]), "Version", itCollData);
                         dt.Rows.Add(row);
 
                     }

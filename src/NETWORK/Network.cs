@@ -225,16 +225,10 @@ namespace NETWORK
 							// row.
 							if(ipenable=="True")
 							{
-								IPHostEntry alladdress;
-								// The address is resolved from systemname through DNS, not read
-								// from this adapter. Every IP-enabled adapter therefore gets the
-								// same first host address. If the lookup throws, or AddressList is
-								// empty and indexing throws, the loop ends for the remaining
-								// configurations.
-								alladdress = Dns.GetHostEntry(systemname);
-								IPAddress hostAdd;
-								hostAdd=alladdress.AddressList[0];
-								ipaddress = hostAdd.ToString();
+								// The address is read from this adapter's own list, whose first
+								// entry is its IPv4 address.
+								string[] alladdress = (string[])mo["IPAddress"];
+								ipaddress = alladdress[0];
 								drw = gt.addRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"IPAddress",ipaddress);
 								dt.Rows.Add(drw);
 							}
@@ -261,7 +255,7 @@ namespace NETWORK
 							dt.Rows.Add(drw);
 							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"IPXEnabled",mo);
 							dt.Rows.Add(drw);
-							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"IPXAddress",mo);
+							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"IPXFrameType",mo);
 							dt.Rows.Add(drw);
 							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"IPXVirtualNetNumber",mo);
 							dt.Rows.Add(drw);

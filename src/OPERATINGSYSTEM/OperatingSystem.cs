@@ -442,6 +442,7 @@ namespace OPERATINGSYSTEM
                             Win32_ODBCDataSourceSpecification = gr.getRow(tbResult, "OperatingSystem", "ODBCDataSourceSpecification", obj["Name"].ToString(), "Name", obj);
                             tbResult.Rows.Add(Win32_ODBCDataSourceSpecification);
                             Win32_ODBCDataSourceSpecification = gr.getRow(tbResult, "OperatingSystem", "ODBCDataSourceSpecification", obj["Name"].ToString(), "CheckID", obj);
+                            tbResult.Rows.Add(Win32_ODBCDataSourceSpecification);
                             Win32_ODBCDataSourceSpecification = tbResult.NewRow();
                             Win32_ODBCDataSourceSpecification = gr.getRow(tbResult, "OperatingSystem", "ODBCDataSourceSpecification", obj["Name"].ToString(), "DataSource", obj);
                             tbResult.Rows.Add(Win32_ODBCDataSourceSpecification);

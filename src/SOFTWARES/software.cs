@@ -48,7 +48,8 @@ namespace SOFTWARES
 
             // Opens HKLM on the remote machine through the remote registry. A failure here, or a
             // missing Uninstall key leaving regKey null, is not caught and reaches the caller.
-            RegistryKey regKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, SystemName).OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false);
+            RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, SystemName);
+            RegistryKey regKey = baseKey.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false);
 
             string[] keyNames = regKey.GetSubKeyNames();
 
@@ -66,9 +67,7 @@ namespace SOFTWARES
                     if (name.Trim() != "")
                     {
                         // After the loop, count holds the index of the matching row when addFlag
-                        // is false. A new name is stored untrimmed, but matching compares the
-                        // trimmed name, so a name with surrounding spaces may never match its own
-                        // row.
+                        // is false. Names are stored and matched trimmed.
                         int count = 0;
                         foreach (DataRow drr in dt.Rows)
                         {
@@ -83,7 +82,7 @@ namespace SOFTWARES
                         {
 
                             dr = dt.NewRow();
-                            dr[0] = name;
+                            dr[0] = name.Trim();
                             try
                             {
                                 double size = Convert.ToDouble(subkeyvalue(regKey1, "EstimatedSize"));
@@ -103,15 +102,14 @@ namespace SOFTWARES
                         }
                         else
                         {
-                            // Only empty fields are filled from a later duplicate. Here the size
-                            // is stored as a bare number without the " MB" suffix.
+                            // Only empty fields are filled from a later duplicate.
                             if (dt.Rows[count][1].ToString() == "")
                             {
                                 try
                                 {
                                     double size = Convert.ToDouble(subkeyvalue(regKey1, "EstimatedSize"));
                                     size = (size / 1024);
-                                    dt.Rows[count][1] = size;
+                                    dt.Rows[count][1] = size + " MB";
                                 }
                                 catch (Exception ex)
                                 {
@@ -131,8 +129,13 @@ namespace SOFTWARES
                 {
 
                 }
-
+                if (regKey1 != null)
+                {
+                    regKey1.Close();
+                }
             }
+            regKey.Close();
+            baseKey.Close();
             return dt;
         }
         #endregion
@@ -223,17 +226,17 @@ namespace SOFTWARES
                     {
                         foreach (System.Management.ManagementObject o in sd)
                         {
-                            // Signed drivers are keyed by DeviceID. A null DeviceID throws and
-                            // ends this section's loop, while the rows added so far are kept.
-                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", o["DeviceID"].ToString(), "DeviceName", o);
+                            // Signed drivers are keyed by DeviceID; one without it gets an empty
+                            // label.
+                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", Convert.ToString(o["DeviceID"]), "DeviceName", o);
                             table.Rows.Add(row);
-                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", o["DeviceID"].ToString(), "DeviceID", o);
+                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", Convert.ToString(o["DeviceID"]), "DeviceID", o);
                             table.Rows.Add(row);
-                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", o["DeviceID"].ToString(), "Location", o);
+                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", Convert.ToString(o["DeviceID"]), "Location", o);
                             table.Rows.Add(row);
-                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", o["DeviceID"].ToString(), "Manufacturer", o);
+                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", Convert.ToString(o["DeviceID"]), "Manufacturer", o);
                             table.Rows.Add(row);
-                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", o["DeviceID"].ToString(), "HardWareID", o);
+                            row = getRow.getRow(table, "Softwares", "PnPSignedDriver", Convert.ToString(o["DeviceID"]), "HardWareID", o);
                             table.Rows.Add(row);
                         }
                     }

@@ -13,6 +13,8 @@ namespace SystemInfo
         public CurrentViewSystems()
         {
             InitializeComponent();
+            // A check made with the space bar changes no selection; OK follows it once it is set.
+            checkedLstCVS.ItemCheck += delegate { BeginInvoke(new EventHandler(checkedLstCVS_SelectedIndexChanged), checkedLstCVS, EventArgs.Empty); };
         }
 
         private void btnCancelCVS_Click(object sender, EventArgs e)

@@ -891,25 +891,13 @@ namespace SystemInfo
 
         public List<string> dirList=new List<string>();
         /// <summary>
-        /// Depth-first walk that appends every subfolder path to dirList. Each parent is added
-        /// before its children, so the list is in tree order. A folder whose children cannot be
-        /// listed is still kept, but the walk does not go below it.
+        /// Depth-first walk that appends every subfolder path to dirList, as the machine of Mgmt
+        /// lists them. Each parent is added before its children, so the list is in tree order.
         /// </summary>
         public void RecursiveGetFiles(string path, System.Management.ManagementScope Mgmt)
         {
             
-            DirectoryInfo di = new DirectoryInfo(path);
-            foreach (DirectoryInfo d in di.GetDirectories())
-            {
-                try
-                {
-                    dirList.Add(d.FullName);
-                    RecursiveGetFiles(d.FullName, Mgmt);
-                }
-                catch (System.UnauthorizedAccessException)
-                {
-                }
-            }
+            dirList.AddRange(new Files().getSubFolders(path, Mgmt));
         }
         
         /// <summary>

@@ -1454,18 +1454,19 @@ namespace SystemInfo
                     DataRow dr;
                     if (ds.Tables.Count > 0)
                     {
-                        dr = ds.Tables[0].NewRow();
+                        dt = ds.Tables[0];
+                        dr = dt.NewRow();
                     }
                     else
                     {
                         dt = getDataTable();
                         dr = dt.NewRow();
+                        ds.Tables.Add(dt);
                     }
                     dr[0] = path;
                     dr[1] = "True";
                     dr[2] = "USER";
                     dt.Rows.Add(dr);
-                    ds.Tables.Add(dt);
 
 
                     for (int j = 0; j < list.Count; j++)
@@ -1596,8 +1597,11 @@ namespace SystemInfo
                 ds.WriteXml(filename);
                 Cursor = System.Windows.Forms.Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A folder that cannot be walked saves nothing, so the form stays open.
+                MessageBox.Show(ex.Message);
+                return false;
             }
             return true;
         }
@@ -1639,7 +1643,7 @@ namespace SystemInfo
                         {
                             dr["Checked"] = "True";
                         }
-
+                        dirList.Clear();
                     }
                     dr["InputType"] = "USER";
                     dt.Rows.Add(dr);
@@ -1649,8 +1653,10 @@ namespace SystemInfo
                 ds.WriteXml(filename);
                 Cursor = System.Windows.Forms.Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Cursor = System.Windows.Forms.Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
 
         }

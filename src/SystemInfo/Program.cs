@@ -334,6 +334,11 @@ namespace SystemInfo
                 MessageBox.Show(ex1.Message.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            if (xmlDS1.Tables.Count == 0 || xmlDS2.Tables.Count == 0)
+            {
+                MessageBox.Show("A file holds no system information. ");
+                return;
+            }
             sourceTables[0] = xmlDS1.Tables[0];
             sourceTables[1] = xmlDS2.Tables[0];
 
@@ -346,15 +351,24 @@ namespace SystemInfo
         {
             RegistryKey localMachine = Registry.LocalMachine;
 
-            if (Registry.LocalMachine.OpenSubKey("SOFTWARE\\MireVo\\SystemInfo") == null)
+            // A user who may not write the machine's keys gets no key here; the install check
+            // then reports it.
+            try
             {
-                localMachine = localMachine.OpenSubKey("SOFTWARE", true);
-                localMachine = localMachine.CreateSubKey("MireVo");
-                localMachine = localMachine.CreateSubKey("SystemInfo");
-                DateTime dateTime = DateTime.Now;
-                localMachine.SetValue("Install", 1);
-                localMachine.SetValue("InstallDate", dateTime);
-                localMachine.SetValue("LastOpenedDate", dateTime);
+                if (Registry.LocalMachine.OpenSubKey("SOFTWARE\\MireVo\\SystemInfo") == null)
+                {
+                    localMachine = localMachine.OpenSubKey("SOFTWARE", true);
+                    localMachine = localMachine.CreateSubKey("MireVo");
+                    localMachine = localMachine.CreateSubKey("SystemInfo");
+                    DateTime dateTime = DateTime.Now;
+                    localMachine.SetValue("Install", 1);
+                    localMachine.SetValue("InstallDate", dateTime);
+                    localMachine.SetValue("LastOpenedDate", dateTime);
+                }
+            }
+            catch (Exception ex)
+            {
+                FrmMain.errorBuilder.Append(ex.Message);
             }
 
         }
@@ -380,6 +394,7 @@ namespace SystemInfo
                     int installData = (int)localMachine.GetValue("Install");
                     if (installData != 1)
                     {
+                        localMachine.Close();
                         MessageBox.Show("Application is not properly installed and please re-install it", "SystemInfo Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
@@ -387,6 +402,7 @@ namespace SystemInfo
                 }
                 catch (Exception)
                 {
+                    localMachine.Close();
                     MessageBox.Show("Application is not properly installed and please re-install it", "SystemInfo Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }

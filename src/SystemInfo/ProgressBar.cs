@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Management;
 using System.Windows.Forms;
@@ -28,7 +29,8 @@ namespace SystemInfo
 
         private void PageLoadMethod()
         {
-            lblprogress.Text = "Getting " + Program.systemName + " Information.....................";
+            // This runs on the worker thread, so the form's own thread sets the label.
+            this.Invoke((MethodInvoker)delegate { lblprogress.Text = "Getting " + Program.systemName + " Information....................."; });
 
             //read the datatable design
             masterTable = t.dTable();
@@ -79,7 +81,7 @@ namespace SystemInfo
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Invoke(new MethodInvoker(this.Close));
                     return;
                 }
             }
@@ -104,8 +106,17 @@ namespace SystemInfo
             row["Value"] = saveSystemName.ToString();
             masterTable.Rows.Add(row);
 
-            //read the preferences page
-            PerTable();
+            //read the preferences page; without it no collector can run, so the form closes
+            try
+            {
+                PerTable();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Invoke(new MethodInvoker(this.Close));
+                return;
+            }
 
             //produce worker threads
             computerThread = new Thread(new ThreadStart(computerInfo));
@@ -135,8 +146,11 @@ namespace SystemInfo
             try
             {
                 // The bar is filled to Maximum (16) here because the collectors add only 14 steps
-                // in total.
-                progressBar1.Value = progressBar1.Maximum;
+                // in total; a form the user has closed has no bar to fill.
+                if (!this.IsDisposed)
+                {
+                    this.Invoke((MethodInvoker)delegate { progressBar1.Value = progressBar1.Maximum; });
+                }
 
                 //merge data tables
                 for (int i = 0; i < arrayOfTable.Length; i++)
@@ -165,8 +179,12 @@ namespace SystemInfo
             {
                 MessageBox.Show(ex.Message.ToString());
             }
-            // The form is closed whether the save worked, found nothing, or threw.
-            this.Close();
+            // The form is closed whether the save worked, found nothing, or threw, on its own
+            // thread, unless the user has closed it already.
+            if (!this.IsDisposed)
+            {
+                this.Invoke(new MethodInvoker(this.Close));
+            }
         }
 
         //------------------------------------------------------
@@ -175,8 +193,8 @@ namespace SystemInfo
             preferencesTable = new System.Data.DataTable();
             System.Data.DataSet systemDS = new System.Data.DataSet();
             // The file is read relative to the current working directory, and only its first table
-            // is used. If it is missing, this throws out of PageLoadMethod before any worker
-            // thread starts.
+            // is used. If it is missing, this throws to PageLoadMethod before any worker thread
+            // starts.
             systemDS.ReadXml("Custom.xml");
             preferencesTable = systemDS.Tables[0];
         }
@@ -229,11 +247,11 @@ namespace SystemInfo
             {
                 COMPUTER.computer obj = new COMPUTER.computer();
                 // Every collector follows the same pattern: store its table at a fixed index, then
-                // advance the bar. An exception is swallowed, which leaves the slot null and the
-                // bar not advanced.
+                // advance the bar on the form's thread. An exception is swallowed, which leaves the
+                // slot null and the bar not advanced.
                 arrayOfTable[0] = obj.getComputerDetails(preferencesTable, mgmtScope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch (Exception)
             {
@@ -248,7 +266,7 @@ namespace SystemInfo
                 MOTHERBOARD.motherboard obj = new MOTHERBOARD.motherboard();
                 arrayOfTable[1] = obj.getMotherboardDetails(preferencesTable, mgmtScope);
                 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch
             { }
@@ -260,7 +278,7 @@ namespace SystemInfo
                 DEVICES.devices obj = new DEVICES.devices();
                 arrayOfTable[2] = obj.getDeviceDetails(preferencesTable, mgmtScope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -271,7 +289,7 @@ namespace SystemInfo
                 CONTROLLERS.Controllers obj = new CONTROLLERS.Controllers();
                 arrayOfTable[3] = obj.getControllers(preferencesTable, mgmtScope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -282,7 +300,7 @@ namespace SystemInfo
                 MEMORY.memory obj = new MEMORY.memory();
                 arrayOfTable[4] = obj.getMemoryDetails(preferencesTable, mgmtScope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -294,7 +312,7 @@ namespace SystemInfo
                 OPERATINGSYSTEM.operatingsystem obj = new OPERATINGSYSTEM.operatingsystem();
                 arrayOfTable[5] = obj.getOperatingsystemDetails(preferencesTable, mgmtScope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -306,7 +324,7 @@ namespace SystemInfo
                 SOFTWARES.software obj = new SOFTWARES.software();
                 arrayOfTable[6] = obj.getSoftwareDetails(preferencesTable, mgmtScope, Program.systemName);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -318,7 +336,7 @@ namespace SystemInfo
                 NETWORK.network obj = new NETWORK.network();
                 arrayOfTable[7] = obj.getNetworkDetails(preferencesTable, mgmtScope, netScope, Program.systemName);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -330,7 +348,7 @@ namespace SystemInfo
                 MULTIMEDIA.Multimedia obj = new MULTIMEDIA.Multimedia();
                 arrayOfTable[8] = obj.getmultimediadetails(preferencesTable, mgmtScope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -342,7 +360,7 @@ namespace SystemInfo
                 DISPLAY.display obj = new DISPLAY.display();
                 arrayOfTable[9] = obj.getDisplayDetails(preferencesTable, mgmtScope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -354,7 +372,7 @@ namespace SystemInfo
                 FilesAndRegistry.IISInfo obj = new FilesAndRegistry.IISInfo();
                 arrayOfTable[10] = obj.getIISInfo(preferencesTable, iisscope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -366,7 +384,7 @@ namespace SystemInfo
                 SERVER.server obj = new SERVER.server();
                 arrayOfTable[11] = obj.getServerDetails(preferencesTable, mgmtScope, Program.systemName);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -386,7 +404,7 @@ namespace SystemInfo
                 arrayOfTable[13] = rc.getRegistry(HKEYDS.Tables[0], Program.systemName);
 
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }
@@ -428,10 +446,9 @@ namespace SystemInfo
 
                 string outPath = string.Empty;
 
-                // The search covers all levels of subfolders. Any directory that cannot be read
-                // throws, which makes MISCInfo lose both the file slot and the misc slot.
-                string[] fs = Directory.GetDirectories(pathAccess, "*", SearchOption.AllDirectories);
-                for (int j = 0; j < fs.Length; j++)
+                // The search covers all levels of subfolders, as the machine collected lists them.
+                List<string> fs = new FilesAndRegistry.Files().getSubFolders(pathAccess, mgmtScope);
+                for (int j = 0; j < fs.Count; j++)
                 {
                     drw = fileTable.NewRow();
                     outPath = fs[j];
@@ -467,7 +484,7 @@ namespace SystemInfo
                 MISC.misc obj2 = new MISC.misc();
                 arrayOfTable[15] = obj2.getMiscDetails(preferencesTable, mgmtScope);
 
-                progressBar1.Value += 1;
+                this.Invoke((MethodInvoker)delegate { progressBar1.Value += 1; });
             }
             catch { }
         }   

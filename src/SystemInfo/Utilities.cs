@@ -12,12 +12,23 @@ namespace SystemInfo
     {
         public static void WriteToLog(Exception ex)
         {
-            StreamWriter file = new StreamWriter(@"c:\ErrorLog.txt", true);
-            file.WriteLine("Error Message : " + ex.Message);
-            file.WriteLine("Stack Trace: " + ex.StackTrace);
-            file.WriteLine("Date: " + DateTime.Now);
-            file.WriteLine("------------------------------------------------------------------------");
-            file.Close();
+            // A log that cannot be written, as c:\ for a user without rights there, is passed
+            // over, so the error path that logs still reaches its message.
+            try
+            {
+                StreamWriter file = new StreamWriter(@"c:\ErrorLog.txt", true);
+                file.WriteLine("Error Message : " + ex.Message);
+                file.WriteLine("Stack Trace: " + ex.StackTrace);
+                file.WriteLine("Date: " + DateTime.Now);
+                file.WriteLine("------------------------------------------------------------------------");
+                file.Close();
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
         }
         public static void printTable(DataTable table)
         {
@@ -91,7 +102,7 @@ namespace SystemInfo
                     {
                         if (dR["Item"].ToString() == PropertiesInSingleRow[propertyIndex][0])
                         {
-                            path = "" + dR["CategoryId"] + "/" + dR["ItemHeader"] + "/" + dR["ItemSub"] + "/" + dR["Item"];
+                            path = "" + dR["CategoryId"] + "\t" + dR["ItemHeader"] + "\t" + dR["ItemSub"] + "\t" + dR["Item"];
                             value = dR["Value"].ToString();
                         }
                         else
@@ -109,7 +120,7 @@ namespace SystemInfo
                     }
                     else
                     {
-                        string pathName = "" + dR["CategoryId"] + "/" + dR["ItemHeader"] + "/" + dR["ItemSub"] + "/" + dR["Item"];
+                        string pathName = "" + dR["CategoryId"] + "\t" + dR["ItemHeader"] + "\t" + dR["ItemSub"] + "\t" + dR["Item"];
                         newDataRow["Path"] = pathName;
                         newDataRow["Value"] = dR["Value"];
                         workingTables[i].Rows.Add(newDataRow);
@@ -175,7 +186,8 @@ namespace SystemInfo
             DataRow resultDataRow;
             foreach (DataRow dR in preparedTable.Rows)
             {
-                string[] parts = dR["Path"].ToString().Split('/');
+                // The path's parts are joined with a tab, which names such as W3SVC/1 do not hold.
+                string[] parts = dR["Path"].ToString().Split('\t');
                 resultDataRow = resultTable.NewRow();
                 resultDataRow["CategoryId"] = parts[0];
                 resultDataRow["ItemHeader"] = parts[1];

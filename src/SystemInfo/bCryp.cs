@@ -60,23 +60,25 @@ namespace SystemInfo
         
 
         public void Encrypt(string fileIn , string fileOut , string Password) {
-            FileStream fsIn = new FileStream(fileIn, FileMode.Open , FileAccess.Read);
-            FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+            using (FileStream fsIn = new FileStream(fileIn, FileMode.Open , FileAccess.Read))
+            using (FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write))
+            {
 
 
 
-            PasswordDeriveBytes pwdDeriveB = new PasswordDeriveBytes(Password, Salt);
-            Rijndael alg = Rijndael.Create();
-            alg.Key = pwdDeriveB.GetBytes(32);
-            alg.IV = pwdDeriveB.GetBytes(16);
-            CryptoStream cs = new CryptoStream(fsOut, alg.CreateEncryptor(), CryptoStreamMode.Write);
+                PasswordDeriveBytes pwdDeriveB = new PasswordDeriveBytes(Password, Salt);
+                Rijndael alg = Rijndael.Create();
+                alg.Key = pwdDeriveB.GetBytes(32);
+                alg.IV = pwdDeriveB.GetBytes(16);
+                CryptoStream cs = new CryptoStream(fsOut, alg.CreateEncryptor(), CryptoStreamMode.Write);
 
-            int data;
-            while ((data = fsIn.ReadByte()) != -1)
-                cs.WriteByte((byte)data);
+                int data;
+                while ((data = fsIn.ReadByte()) != -1)
+                    cs.WriteByte((byte)data);
 
-            cs.Close();
-            fsIn.Close();
+                cs.Close();
+                fsIn.Close();
+            }
         }
 
         
@@ -114,30 +116,31 @@ namespace SystemInfo
         public void Decrypt(string fileIn ,string fileOut , string Password){
 
 
-            FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-            FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+            using (FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read))
+            using (FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write))
+            {
 
 
 
 
 
-            PasswordDeriveBytes pwdDeriveB = new PasswordDeriveBytes(Password, Salt);
-            Rijndael alg = Rijndael.Create();
-            alg.Key = pwdDeriveB.GetBytes(32);
-            alg.IV = pwdDeriveB.GetBytes(16);
-            // Create the crypto stream, opening the file to be written 
-            // and set to decrypt the data.
-            CryptoStream cs = new CryptoStream(fsOut ,
-                alg.CreateDecryptor(), CryptoStreamMode.Write);
-            // Read the encrypted data from the input file and write
-            // it, decrypted, to the output file.
-            int data;
-            while ((data = fsIn.ReadByte()) != -1)
-                    cs.WriteByte((byte)data);
+                PasswordDeriveBytes pwdDeriveB = new PasswordDeriveBytes(Password, Salt);
+                Rijndael alg = Rijndael.Create();
+                alg.Key = pwdDeriveB.GetBytes(32);
+                alg.IV = pwdDeriveB.GetBytes(16);
+                // Create the crypto stream, opening the file to be written 
+                // and set to decrypt the data.
+                CryptoStream cs = new CryptoStream(fsOut ,
+                    alg.CreateDecryptor(), CryptoStreamMode.Write);
+                // Read the encrypted data from the input file and write
+                // it, decrypted, to the output file.
+                int data;
+                while ((data = fsIn.ReadByte()) != -1)
+                        cs.WriteByte((byte)data);
 
-            cs.Close();
-            fsIn.Close(); 
-        
+                cs.Close();
+                fsIn.Close(); 
+            }
          }
         
     }
