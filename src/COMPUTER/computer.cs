@@ -11,7 +11,6 @@ namespace COMPUTER
     public class computer
     {
         public bool boolLoaded;
-        private string Sysname = " ";
 
         private string stringProcessID;
 
@@ -132,10 +131,6 @@ namespace COMPUTER
                     foreach (ManagementObject queryObj in OSCollection)
                     {
                         System.Data.DataRow r = getRow(dt, "Summary", "Computer", "System Name", "Name", queryObj);
-                        // Sysname is later used for the DNS lookup of the primary IP, so this
-                        // query must run before the IP address section. With several results the
-                        // last name wins.
-                        Sysname = queryObj["Name"].ToString();
                         dt.Rows.Add(r);
                         r = getRow(dt, "Summary", "Computer", "Log On Domain", "Domain", queryObj);
                         dt.Rows.Add(r);
