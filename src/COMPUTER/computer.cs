@@ -735,14 +735,10 @@ namespace COMPUTER
                             stPI.stringProcessID = queryObj["ProcessID"].ToString();
                             stPI.stringParentProcessID = queryObj["ParentProcessID"].ToString();
 
-                            ManagementBaseObject inParams = null;
                             // GetOwner returns a status code plus User and Domain values. Only a
                             // status of 0 means User holds a value; any other status leaves the
                             // owner empty.
-                            ManagementBaseObject outParams = queryObj.InvokeMethod(
-                                                                      "GetOwner",
-                                                                      (System.Management.ManagementBaseObject)inParams,
-                                                                      (System.Management.InvokeMethodOptions)null);
+                            ManagementBaseObject outParams = queryObj.InvokeMethod("GetOwner", null, null);
 
                             if (outParams["ReturnValue"].ToString() == "0")
                             {
@@ -807,13 +803,13 @@ namespace COMPUTER
                         foreach (string k in pD)
                         {
                             ProcessesDictionary.structProcessInfo stPI = pD[k].Value;
-                            stringArrayTemp[0] = stPI.stringName.ToString();
+                            stringArrayTemp[0] = stPI.stringName;
                             stringArrayTempDesc[0] = "Name";
 
-                            stringArrayTemp[4] = stPI.stringProcessID.ToString();
+                            stringArrayTemp[4] = stPI.stringProcessID;
                             stringArrayTempDesc[4] = "ProcessId";
 
-                            stringArrayTemp[1] = stPI.stringUserName.ToString();
+                            stringArrayTemp[1] = stPI.stringUserName;
                             stringArrayTempDesc[1] = "OwnerName";
 
 
@@ -822,10 +818,10 @@ namespace COMPUTER
                                 // When the performance pass has no entry for this ID, the lookup
                                 // result is null and dereferencing it throws
                                 // NullReferenceException, caught below so cpu and memory show 0.
-                                stringArrayTemp[2] = PPD[stPI.stringProcessID.ToString()].Value.stringPercentProcessorTime.ToString();
+                                stringArrayTemp[2] = PPD[stPI.stringProcessID].Value.stringPercentProcessorTime;
                                 stringArrayTempDesc[2] = "cpu";
 
-                                stringArrayTemp[3] = PPD[stPI.stringProcessID.ToString()].Value.stringVirtualBytes.ToString();
+                                stringArrayTemp[3] = PPD[stPI.stringProcessID].Value.stringVirtualBytes;
                                 stringArrayTempDesc[3] = "MemoryUsage";
                             }
                             catch (NullReferenceException)
@@ -844,12 +840,12 @@ namespace COMPUTER
                                 r["ItemHeader"] = "Process";
                                 // ItemSub takes the form "Name(PID)", so processes with the same
                                 // name stay separate.
-                                r["ItemSub"] = stringArrayTemp[0].ToString() + "(" + stringArrayTemp[4] + ")";
+                                r["ItemSub"] = stringArrayTemp[0] + "(" + stringArrayTemp[4] + ")";
 
                                 // Column names are looked up without regard to case, so "item" and
                                 // "value" match "Item" and "Value".
-                                r["item"] = stringArrayTempDesc[i].ToString();
-                                r["value"] = stringArrayTemp[i].ToString();
+                                r["item"] = stringArrayTempDesc[i];
+                                r["value"] = stringArrayTemp[i];
                                 dt.Rows.Add(r);
                             }
                         }

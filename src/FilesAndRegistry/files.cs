@@ -244,7 +244,7 @@ namespace FilesAndRegistry
                 {
                     try
                     {
-                        RegistryKey regkeyreadnext = regKeyRead.OpenSubKey(keyNames[k].ToString());
+                        RegistryKey regkeyreadnext = regKeyRead.OpenSubKey(keyNames[k]);
                         readRegValues(regkeyreadnext);
                         addkey(regkeyreadnext);
                         regkeyreadnext.Close();
@@ -277,11 +277,11 @@ namespace FilesAndRegistry
                     }
                     else
                     {
-                        key = valueNames[i].ToString();
+                        key = valueNames[i];
                     }
                     DataRow dr = dt.NewRow();
-                    String s = valueNames[i].ToString();
-                    object obkey = regKeyRead1.GetValue(valueNames[i].ToString());
+                    String s = valueNames[i];
+                    object obkey = regKeyRead1.GetValue(valueNames[i]);
                     string a = obkey.ToString();
 
                     string value = " ";
@@ -290,15 +290,15 @@ namespace FilesAndRegistry
                     // written in decimal, for example bytes 1 and 255 become " 1 255 ".
                     if (a == "System.String[]")
                     {
-                        string[] getValue = (string[])regKeyRead1.GetValue(valueNames[i].ToString());
+                        string[] getValue = (string[])regKeyRead1.GetValue(valueNames[i]);
                         for (int count = 0; count < getValue.Length; count++)
                         {
-                            value = value + getValue[count].ToString() + " "; ;
+                            value = value + getValue[count] + " ";
                         }
                     }
                     else if (a == "System.Byte[]")
                     {
-                        byte[] getValue = (byte[])regKeyRead1.GetValue(valueNames[i].ToString());
+                        byte[] getValue = (byte[])regKeyRead1.GetValue(valueNames[i]);
                         for (int count = 0; count < getValue.Length; count++)
                         {
                             value = value + getValue[count].ToString() + " ";
@@ -308,7 +308,7 @@ namespace FilesAndRegistry
                     {
                         value = a;
                     }
-                    string it2 = regKeyRead1.Name.ToString();
+                    string it2 = regKeyRead1.Name;
 
                     // The item is made relative by cutting off CompleteKey, so it keeps its
                     // leading backslash. The chosen key itself is shown as ".".
@@ -350,7 +350,7 @@ namespace FilesAndRegistry
                             RegistryKey regKeyRead = baseKey.OpenSubKey(KeyName);
                             // CompleteKey must be set before the reads below, because
                             // readRegValues uses its length to make item paths relative.
-                            CompleteKey = regKeyRead.Name.ToString();
+                            CompleteKey = regKeyRead.Name;
 
                             readRegValues(regKeyRead);
                             addkey(regKeyRead);

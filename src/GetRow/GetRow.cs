@@ -70,7 +70,7 @@ namespace GetRow
             bool Flag = false;
             for (int k = 0; k <= dt.Rows.Count - 1; k++)
             {
-                if (dt.Rows[k]["Name"].ToString() == s.ToString())
+                if (dt.Rows[k]["Name"].ToString() == s)
                 {
                     Flag = true;
                     break;

@@ -75,8 +75,8 @@ namespace MISC
 					tmrn["CategoryId"] = "MISC";
 					tmrn["ItemHeader"] = "PowerManagement";
 					tmrn["ItemSub"] = "Battery";
-					tmrn["Item"] = ex.Message.ToString();
-					tmrn["Value"] = ex.Message.ToString();
+					tmrn["Item"] = ex.Message;
+					tmrn["Value"] = ex.Message;
 					tmdt.Rows.Add(tmrn);
 				}
 				try
@@ -171,8 +171,8 @@ namespace MISC
 					tmrn["CategoryId"] = "MISC";
 					tmrn["ItemHeader"] = "CoolingDevices";
 					tmrn["ItemSub"] = "Fan";
-					tmrn["Item"] = ex.Message.ToString();
-					tmrn["Value"] = ex.Message.ToString();
+					tmrn["Item"] = ex.Message;
+					tmrn["Value"] = ex.Message;
 					tmdt.Rows.Add(tmrn);
 				}
 			}
@@ -206,7 +206,7 @@ namespace MISC
 								// The column name is "value" in lower case. DataTable column
 								// lookup ignores case when there is no exact match, so this still
 								// writes to the Value column.
-								tmrn["value"] = ex.Message.ToString();
+								tmrn["value"] = ex.Message;
 							}
 							tmdt.Rows.Add(tmrn);
 							// The separate parts are still added after the combined row, so the
@@ -230,7 +230,7 @@ namespace MISC
 							}
 							catch (Exception ex)
 							{
-								tmrn["value"] = ex.Message.ToString();
+								tmrn["value"] = ex.Message;
 							}
 							tmdt.Rows.Add(tmrn);
 							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Day", Mngtray);
@@ -257,8 +257,8 @@ namespace MISC
 					tmrn["CategoryId"] = "MISC";
 					tmrn["ItemHeader"] = "Region";
 					tmrn["ItemSub"] = "Time";
-					tmrn["Item"] = ex.Message.ToString();
-					tmrn["Value"] = ex.Message.ToString();
+					tmrn["Item"] = ex.Message;
+					tmrn["Value"] = ex.Message;
 					tmdt.Rows.Add(tmrn);
 				}
 				try
@@ -295,8 +295,8 @@ namespace MISC
 					tmrn["CategoryId"] = "MISC";
 					tmrn["ItemHeader"] = "Region";
 					tmrn["ItemSub"] = "TimeZone";
-					tmrn["Item"] = ex.Message.ToString();
-					tmrn["Value"] = ex.Message.ToString();
+					tmrn["Item"] = ex.Message;
+					tmrn["Value"] = ex.Message;
 					tmdt.Rows.Add(tmrn);
 				}
 				try
@@ -341,8 +341,8 @@ namespace MISC
 					tmrn["CategoryId"] = "MISC";
 					tmrn["ItemHeader"] = "Region";
 					tmrn["ItemSub"] = "UTCTime";
-					tmrn["Item"] = ex.Message.ToString();
-					tmrn["Value"] = ex.Message.ToString();
+					tmrn["Item"] = ex.Message;
+					tmrn["Value"] = ex.Message;
 					tmdt.Rows.Add(tmrn);
 				}
 			}

@@ -164,7 +164,7 @@ namespace SOFTWARES
                         // column 0. So five rows go in per program.
                         for (int j = 0; j < productDt.Columns.Count; j++)
                         {
-                            row = getRow.addRow(table, "Softwares", "Product", productDt.Rows[i][0].ToString(), productDt.Columns[j].Caption.ToString(), productDt.Rows[i][j].ToString());
+                            row = getRow.addRow(table, "Softwares", "Product", productDt.Rows[i][0].ToString(), productDt.Columns[j].Caption, productDt.Rows[i][j].ToString());
                             table.Rows.Add(row);
                         }
                     }

@@ -34,14 +34,14 @@ namespace SystemInfo
             // difference names. The match is exact and case-sensitive on the trimmed text.
             for (int i = 0; i < FrmMain.differenceIndex; i++)
             {
-                if (txtDifferenceName.Text.Trim().ToString() == FrmMain.differencesSystemNames[i])
+                if (txtDifferenceName.Text.Trim() == FrmMain.differencesSystemNames[i])
                 {
                     MessageBox.Show("Textbox Text all ready in DifferenceView \n select the Different Name", "Name Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     txtDifferenceName.Select();
                     return;
                 }
             }
-            differenceName = txtDifferenceName.Text.Trim().ToString();
+            differenceName = txtDifferenceName.Text.Trim();
             // The array is sized from CheckedIndices and filled from CheckedItems in the same
             // order, so an unchecked list yields an empty array rather than null.
             selectedSystemNameCVS = new string[checkedLstCVS.CheckedIndices.Count];

@@ -175,7 +175,7 @@ namespace SystemInfo
                 dr["ItemHeader"] = "SystemName";
                 dr["ItemSub"] = "SystemName";
                 dr["Item"] = "Name";
-                dr["Value"] = selSystem.ToString();
+                dr["Value"] = selSystem;
                 masterTable.Rows.Add(dr);
                 runallworkers();
             }

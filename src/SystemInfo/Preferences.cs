@@ -1096,19 +1096,19 @@ namespace SystemInfo
         /// </summary>
         private void treeView1_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
-            treeviewSelectedNode = e.Node.Text.ToString();
+            treeviewSelectedNode = e.Node.Text;
 
-            if (e.Node.Text.ToString() == "Preferences")
+            if (e.Node.Text == "Preferences")
             {
                 panel1.Visible = true;
                 panel2.Visible = false;
             }
-            else if (e.Node.Text.ToString() == "NetUpdate")
+            else if (e.Node.Text == "NetUpdate")
             {
                 panel2.Visible = false;
                 panel1.Visible = false;
             }
-            else if (e.Node.Text.ToString() == "File Settings")
+            else if (e.Node.Text == "File Settings")
             {
                 panel2.Visible = true;
                 panel1.Visible = false;
@@ -1117,7 +1117,7 @@ namespace SystemInfo
                 populatelistbox(lbDirectoryAdd, "FilesTable.xml");
                 lblPath.Text = @"EX:  C:\WINDOWS\AppPatch";
             }
-            else if (e.Node.Text.ToString() == "Registry Settings")
+            else if (e.Node.Text == "Registry Settings")
             {
                 panel2.Visible = true;
                 panel1.Visible = false;
@@ -1169,7 +1169,7 @@ namespace SystemInfo
                 if (cdr.Checked)
                 {
                     drot = dt.NewRow();
-                    drot["Name"] = cdr.Text.ToString();
+                    drot["Name"] = cdr.Text;
                     dt.Rows.Add(drot);
                 }
                 try
@@ -1179,7 +1179,7 @@ namespace SystemInfo
                         if (child.Checked)
                         {
                             drot = dt.NewRow();
-                            drot["Name"] = child.Text.ToString();
+                            drot["Name"] = child.Text;
                             dt.Rows.Add(drot);
                         }
                     }
@@ -1284,13 +1284,13 @@ namespace SystemInfo
                     break;
                 }
                 else
-                    if (cb.Items[i].Equals(tbPath.Text.Trim().ToString().Replace(@"\", @"\\") + @"\\"))
+                    if (cb.Items[i].Equals(tbPath.Text.Trim().Replace(@"\", @"\\") + @"\\"))
                     {
                         flag = true;
                         MessageBox.Show("Path already Existed", "Path", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     }
-                    else if (cb.Items[i].Equals(tbPath.Text.Trim().ToString()))
+                    else if (cb.Items[i].Equals(tbPath.Text.Trim()))
                     {
                         flag = true;
                         MessageBox.Show("Path already Existed", "Path", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1407,7 +1407,7 @@ namespace SystemInfo
             int i;
             for (i = 0; i < cb.Items.Count; i++)
             {
-                if (cb.Items[i].Equals(tbPath.Text.Trim().ToString()))
+                if (cb.Items[i].Equals(tbPath.Text.Trim()))
                 {
                     flag = true;
                     MessageBox.Show("Path already Existed", "Path", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1862,7 +1862,7 @@ namespace SystemInfo
                 if (cdr.Checked)
                 {
                     drot = dt.NewRow();
-                    drot["Name"] = cdr.Text.ToString();
+                    drot["Name"] = cdr.Text;
                     dt.Rows.Add(drot);
                 }
                 try
@@ -1872,7 +1872,7 @@ namespace SystemInfo
                         if (child.Checked)
                         {
                             drot = dt.NewRow();
-                            drot["Name"] = child.Text.ToString();
+                            drot["Name"] = child.Text;
                             dt.Rows.Add(drot);
                         }
                     }

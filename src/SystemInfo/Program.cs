@@ -298,19 +298,19 @@ namespace SystemInfo
             DataTable resultDataTable = new DataTable();
             DataTable[] sourceTables = new DataTable[2];
             //Reading the Files
-            file1 = args1.ToString();
+            file1 = args1;
             if (!file1.EndsWith(".xml"))
             {
                 MessageBox.Show("First file is not an XML file. ");
                 return;
             }
-            file2 = args2.ToString();
+            file2 = args2;
             if (!file2.EndsWith(".xml"))
             {
                 MessageBox.Show("Second file is not an XML file. ");
                 return;
             }
-            file3 = args3.ToString();
+            file3 = args3;
             if (!file3.EndsWith(".xml"))
             {
                 MessageBox.Show("The result file doesn't have an xml extension. ");
@@ -322,7 +322,7 @@ namespace SystemInfo
             }
             catch (Exception ex1)
             {
-                MessageBox.Show(ex1.Message.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex1.Message, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             try
@@ -331,7 +331,7 @@ namespace SystemInfo
             }
             catch (Exception ex1)
             {
-                MessageBox.Show(ex1.Message.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex1.Message, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             if (xmlDS1.Tables.Count == 0 || xmlDS2.Tables.Count == 0)
@@ -412,7 +412,7 @@ namespace SystemInfo
                 Splasher.Show(typeof(SplashScreen));
                 Application.Run(new FrmMain());
             }
-            else if (args[0].ToString().ToLower() == "/c" || args[0].ToString().ToLower() == "/compare")
+            else if (args[0].ToLower() == "/c" || args[0].ToLower() == "/compare")
             {
                 if (args.Length == 4)
                 {
@@ -421,7 +421,7 @@ namespace SystemInfo
                 else
                     MessageBox.Show("For compare SystemInfo the correct syntax:\n \"systeminfo /c file1.xml file2.xml result.xml\"\n \"systeminfo /compare file1.xml file2.xml result.xml\" ", "Incorrect Syntax", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            else if (args[0].ToString() == "/?")
+            else if (args[0] == "/?")
             {
                 MessageBox.Show("SystemInfo [SystemName] [Admin] [Password] (Optional)[Path] \nFor comparing files:\nsysteminfo /c file1.xml file2.xml result.xml\nsysteminfo /compare file1.xml file2.xml result.xml", "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -434,13 +434,13 @@ namespace SystemInfo
                 }
                 else
                 {
-                    systemName = args[0].ToString();
-                    admin = args[1].ToString();
-                    password = args[2].ToString();
+                    systemName = args[0];
+                    admin = args[1];
+                    password = args[2];
 
                     if (args.Length == 4)
                     {
-                        Path = args[3].ToString();
+                        Path = args[3];
                     }
                     else
                     {
@@ -455,7 +455,7 @@ namespace SystemInfo
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(ex.Message, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     ProgressBar pb = new ProgressBar();

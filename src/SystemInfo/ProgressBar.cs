@@ -36,7 +36,7 @@ namespace SystemInfo
             masterTable = t.dTable();
 
             //determine the connection to administrator or local
-            if (Program.systemName.ToLower().ToString() == Environment.MachineName.ToLower().ToString())
+            if (Program.systemName.ToLower() == Environment.MachineName.ToLower())
             {
                 // The local scopes carry no machine name and no ConnectionOptions, so they connect
                 // as the current user to the machine this runs on; the remote branch below is the
@@ -80,7 +80,7 @@ namespace SystemInfo
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Invoke(new MethodInvoker(this.Close));
                     return;
                 }
@@ -103,7 +103,7 @@ namespace SystemInfo
             row["ItemHeader"] = "SystemName";
             row["ItemSub"] = "SystemName";
             row["Item"] = "Name";
-            row["Value"] = saveSystemName.ToString();
+            row["Value"] = saveSystemName;
             masterTable.Rows.Add(row);
 
             //read the preferences page; without it no collector can run, so the form closes
@@ -113,7 +113,7 @@ namespace SystemInfo
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Invoke(new MethodInvoker(this.Close));
                 return;
             }
@@ -177,7 +177,7 @@ namespace SystemInfo
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
             // The form is closed whether the save worked, found nothing, or threw, on its own
             // thread, unless the user has closed it already.
