@@ -80,8 +80,7 @@ namespace COMPUTER
         public System.Data.DataTable getComputerDetails(System.Data.DataTable Cdt, ManagementScope Mgmt)
         {
             DataTableFilelds.TABLE dTable = new DataTableFilelds.TABLE();
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = dTable.dTable();
+            System.Data.DataTable dt = dTable.dTable();
             GetRow.getrow g = new GetRow.getrow();
             // Cdt is only used to choose sections; its rows are not copied into the result.
             bool sum = g.CustmCheck(Cdt, "Summary");
@@ -506,10 +505,9 @@ namespace COMPUTER
 
                     foreach (ManagementObject queryObj in QueryCollect)
                     {
-                        IPAddress ipAddress1 = null;
                         // The IP is read from the same adapter as the MAC reported below; the first
                         // address in its list is its IPv4 one.
-                        ipAddress1 = IPAddress.Parse(((string[])queryObj["IPAddress"])[0]);
+                        IPAddress ipAddress1 = IPAddress.Parse(((string[])queryObj["IPAddress"])[0]);
                         System.Data.DataRow r;
                         r = dt.NewRow();
                         r["CategoryID"] = "Computer";

@@ -23,11 +23,10 @@ namespace CONTROLLERS
         public DataTable getControllers(DataTable Cdt, ManagementScope Mgmt)
         {
             TABLE TBLFld = new TABLE();
-            DataTable dt = new DataTable();
             // The table must carry the columns CategoryID, ItemHeader, ItemSub, Item and Value,
             // because GetRow writes to each of them by name. A missing column makes the DataRow
             // indexer throw.
-            dt = TBLFld.dTable();
+            DataTable dt = TBLFld.dTable();
             getrow getrowFlds = new getrow();
 
             // The key passed to CustmCheck must match the key text held in Cdt. It is compared

@@ -13,9 +13,8 @@ namespace DEVICES
         
         public System.Data.DataTable getDeviceDetails(System.Data.DataTable Cdt, ManagementScope Mgmt)
         {
-            DataTable TableSys = new DataTable();
             DataTableFilelds.TABLE sys = new DataTableFilelds.TABLE();
-            TableSys = sys.dTable();
+            DataTable TableSys = sys.dTable();
 
             getrow r = new getrow();
             bool DataCh = r.CustmCheck(Cdt, "StorageDevices");

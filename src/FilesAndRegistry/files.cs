@@ -79,8 +79,6 @@ namespace FilesAndRegistry
                     if (fileTable.Rows[i][1].ToString() == "True")
                     {
                         string path = fileTable.Rows[i][0].ToString();
-                        path.Substring(0, 2).Trim();
-                        path.Substring(2).Trim();
                         // dtTable gathers the subfolders of every chosen folder for the Merge
                         // below.
                         List<string> pathDirectory = getSubFolders(path, Mgmt);
@@ -130,12 +128,9 @@ namespace FilesAndRegistry
                         int flag = 0;
                         try
                         {
-                            string tempName;
-                            tempName = path.TrimEnd('\\');
                             // This removes the final two characters, the doubled separator added
-                            // in getData, giving the folder name for Win32_Directory. The TrimEnd
-                            // result on the line above is overwritten.
-                            tempName = path.Remove(path.Length - 2);
+                            // in getData, giving the folder name for Win32_Directory.
+                            string tempName = path.Remove(path.Length - 2);
                             // Quotes in the name are escaped so that a folder name containing an
                             // apostrophe does not break the WQL string.
                             SelectQuery query = new SelectQuery("SELECT drive, path, filename FROM Win32_Directory WHERE Name ='" + tempName.Replace("'", "\\'") + "'");
@@ -146,7 +141,6 @@ namespace FilesAndRegistry
                             // missing folder produces no rows at all, not even a blank one.
                             if (dirCollection.Count > 0)
                             {
-                                EnumerationOptions enumOption = new EnumerationOptions();
                                 SelectQuery fileQuery = new SelectQuery("CIM_Datafile", "Drive='" + driveLetter.Replace("'", "\\'") + "' AND Path='" + assocPath.Replace("'", "\\'") + "'");
                                 ManagementObjectSearcher dirExpSearch = new ManagementObjectSearcher(Mgmt, fileQuery);
 
@@ -279,8 +273,6 @@ namespace FilesAndRegistry
                     {
                         key = valueNames[i];
                     }
-                    DataRow dr = dt.NewRow();
-                    String s = valueNames[i];
                     object obkey = regKeyRead1.GetValue(valueNames[i]);
                     string a = obkey.ToString();
 
@@ -319,7 +311,7 @@ namespace FilesAndRegistry
                         it2 = ".";
                     }
 
-                    dr = gr.addRow(dt, "Registry Key", KeyName, it2, key, value);
+                    DataRow dr = gr.addRow(dt, "Registry Key", KeyName, it2, key, value);
                     dt.Rows.Add(dr);
                 }
                 catch (Exception ex)
@@ -333,7 +325,6 @@ namespace FilesAndRegistry
         /// </summary>
         public DataTable getRegistry(DataTable regTable, string system)
         {
-            DateTime t1 = DateTime.Now;
             DataTableFilelds.TABLE tb = new DataTableFilelds.TABLE();
             dt = tb.dTable();
             try
@@ -369,8 +360,6 @@ namespace FilesAndRegistry
             catch (Exception ex)
             { }
 
-            DateTime t2 = DateTime.Now;
-            TimeSpan t3 = t2.Subtract(t1);
             return dt;
         }
         /// <summary>

@@ -19,8 +19,7 @@ namespace INPUT
         public DataTable getInputDetails(DataTable cdt, ManagementScope Mgmt)
         {
             TABLE dtable = new TABLE();
-            DataTable dt = new DataTable();
-            dt = dtable.dTable();
+            DataTable dt = dtable.dTable();
             getrow gr = new getrow();
 
             #region 'For Keyboard'

@@ -13,8 +13,7 @@ namespace MISC
 		public DataTable getMiscDetails(System.Data.DataTable cdt, System.Management.ManagementScope Mgmt)
 		{
 			DataTableFilelds.TABLE dt = new DataTableFilelds.TABLE();
-			System.Data.DataTable tmdt = new System.Data.DataTable();
-			tmdt = dt.dTable();
+			System.Data.DataTable tmdt = dt.dTable();
 			GetRow.getrow getrow = new GetRow.getrow();
 			// CustmCheck decides from cdt whether this section runs. When it returns false no
 			// query is made and no rows for the header are added.

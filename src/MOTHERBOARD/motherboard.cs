@@ -19,8 +19,7 @@ namespace MOTHERBOARD
         public DataTable getMotherboardDetails(DataTable cdt, ManagementScope Mgmt)
         {
             DataTableFilelds.TABLE tableField = new DataTableFilelds.TABLE();
-            DataTable dt = new DataTable();
-            dt = tableField.dTable();
+            DataTable dt = tableField.dTable();
             GetRow.getrow gr = new GetRow.getrow();
             // Each section is gated by CustmCheck on its own name, so a category left out of cdt
             // never costs a WMI round trip.

@@ -20,8 +20,7 @@ namespace NETWORK
 			// The table schema comes from TABLE.dTable(), so every row built below must fit the
 			// columns it defines.
 			TABLE mytable = new TABLE();
-			DataTable dt = new DataTable();
-			dt = mytable.dTable();
+			DataTable dt = mytable.dTable();
 			getrow gt = new getrow();
 			// CustmCheck decides from the user's selection in cdt whether a category is gathered.
 			// Each key string must match the entry held in cdt exactly, or the section is silently

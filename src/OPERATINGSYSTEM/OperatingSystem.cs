@@ -20,8 +20,7 @@ namespace OPERATINGSYSTEM
             // Builds the result from the tble.dTable() layout, so every section adds rows to the
             // same table. If no section is requested, the table comes back with no rows.
             DataTableFilelds.TABLE tble = new DataTableFilelds.TABLE();
-            System.Data.DataTable tbResult = new System.Data.DataTable();
-            tbResult = tble.dTable();
+            System.Data.DataTable tbResult = tble.dTable();
             GetRow.getrow gr = new GetRow.getrow();
             // Each section below asks CustmCheck with its own section name, so any mix of sections
             // can be requested through cdt.

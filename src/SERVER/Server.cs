@@ -51,8 +51,7 @@ namespace SERVER
         public DataTable getServerDetails(DataTable cdt, ManagementScope mgmtScope, string systemName)
         {
             TABLE dtable = new TABLE();
-            DataTable dt = new DataTable();
-            dt = dtable.dTable();
+            DataTable dt = dtable.dTable();
             getrow gr = new getrow();
 
             #region 'For UserAccount'

@@ -149,8 +149,7 @@ namespace SOFTWARES
         public DataTable getSoftwareDetails(DataTable cdt, System.Management.ManagementScope Mgmt, string systemName)
         {
             DataTableFilelds.TABLE obj = new DataTableFilelds.TABLE();
-            System.Data.DataTable table = new System.Data.DataTable();
-            table = obj.dTable();
+            System.Data.DataTable table = obj.dTable();
             GetRow.getrow getRow = new GetRow.getrow();
             if (getRow.CustmCheck(cdt, "Product") == true)
             {

@@ -861,9 +861,7 @@ namespace SystemInfo
                             // cleared before each path.
                             dirList.Clear();
                             RecursiveGetFiles(selectedPath, mgmtScope);
-                            List<string> dirLst = new List<string>();
-                            dirLst = dirList;
-                            foreach (String s in dirLst)
+                            foreach (String s in dirList)
                             {
                                 dr = result.NewRow();
                                 filePath = s;
@@ -918,8 +916,7 @@ namespace SystemInfo
 
                     if (dataSet.Tables.Count > 0)
                     {
-                        DataTable dt = new DataTable();
-                        dt = getFoldersfrmPath(dataSet.Tables[0], mgmtScope);
+                        DataTable dt = getFoldersfrmPath(dataSet.Tables[0], mgmtScope);
                         arrayOfTable[14] = fileElements.getfiles(dt, mgmtScope);
                     }
                 }

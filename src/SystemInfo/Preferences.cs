@@ -1068,8 +1068,7 @@ namespace SystemInfo
             {
                 DataSet ds = new DataSet();
                 ds.ReadXml("Custom.xml");
-                DataTable dtcustmorxml = new DataTable();
-                dtcustmorxml = ds.Tables[0];
+                DataTable dtcustmorxml = ds.Tables[0];
                 for (int j = 0; j <= dtcustmorxml.Rows.Count - 1; j++)
                 {
                     try

@@ -444,8 +444,6 @@ namespace SystemInfo
                     }
                     else
                     {
-                        Environment.SpecialFolder myDocsPath = Environment.SpecialFolder.Personal;
-                        string dName = myDocsPath.ToString();
                         Directory.CreateDirectory("XMLFiles");
                         Path = "XMLFiles" + "\\";
                     }

@@ -476,8 +476,7 @@ namespace SystemInfo
                 DS.ReadXml("FilesTable.xml");
                 FilesAndRegistry.Files file = new FilesAndRegistry.Files();
 
-                DataTable dt = new DataTable();
-                dt = getFoldersfrmPath(DS.Tables[0]);
+                DataTable dt = getFoldersfrmPath(DS.Tables[0]);
 
                 arrayOfTable[14] = file.getfiles(dt, mgmtScope);
 

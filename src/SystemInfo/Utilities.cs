@@ -274,7 +274,6 @@ namespace SystemInfo
         }
         public static void PopulatingMainListViews(TreeView t, ListView l1, ListView l2, ListView l3)
         {
-            TreeNode node = new TreeNode();
             TreeNode selectedNode = t.SelectedNode;
             try
             {
@@ -298,10 +297,9 @@ namespace SystemInfo
         }
         public static void ForwardSelection(TreeView selTreeView)
         {
-            TreeNode selectedNode = new TreeNode();
             try
             {
-                selectedNode = selTreeView.SelectedNode.NextVisibleNode;
+                TreeNode selectedNode = selTreeView.SelectedNode.NextVisibleNode;
                 selectedNode.TreeView.SelectedNode = selectedNode;
                 selTreeView.Nodes.Find(selectedNode.Text, true)[0].Expand();
 
@@ -313,10 +311,9 @@ namespace SystemInfo
         }
         public static void BackSelection(TreeView selTreeView)
         {
-            TreeNode selectedNode = new TreeNode();
             try
             {
-                selectedNode = selTreeView.SelectedNode.PrevVisibleNode;
+                TreeNode selectedNode = selTreeView.SelectedNode.PrevVisibleNode;
                 selectedNode.TreeView.SelectedNode = selectedNode;
             }
             catch (Exception e)
@@ -328,8 +325,7 @@ namespace SystemInfo
         {
             try
             {
-                TreeNode selectedNode = new TreeNode();
-                selectedNode = selTreeView.SelectedNode.Parent;
+                TreeNode selectedNode = selTreeView.SelectedNode.Parent;
                 selectedNode.TreeView.SelectedNode = selectedNode;
             }
             catch (Exception e)

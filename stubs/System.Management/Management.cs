@@ -31,10 +31,6 @@ namespace System.Management
         public AuthenticationLevel Authentication { get; set; }
     }
 
-    public class EnumerationOptions
-    {
-    }
-
     public class InvokeMethodOptions
     {
     }
