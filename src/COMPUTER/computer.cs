@@ -369,8 +369,8 @@ namespace COMPUTER
                 #region CDROMDrive
                 try
                 {
-                    ObjectQuery getDiskDriveInfo = new ObjectQuery("SELECT * FROM Win32_CDROMDrive");
-                    ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, getDiskDriveInfo);
+                    ObjectQuery getCDROMDriveInfo = new ObjectQuery("SELECT * FROM Win32_CDROMDrive");
+                    ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, getCDROMDriveInfo);
                     ManagementObjectCollection OSCollection = OSSearcher.Get();
                     foreach (ManagementObject queryObj in OSCollection)
                     {
@@ -388,8 +388,8 @@ namespace COMPUTER
                 #region TapeDrive
                 try
                 {
-                    ObjectQuery getDiskDriveInfo = new ObjectQuery("SELECT * FROM Win32_TapeDrive");
-                    ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, getDiskDriveInfo);
+                    ObjectQuery getTapeDriveInfo = new ObjectQuery("SELECT * FROM Win32_TapeDrive");
+                    ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, getTapeDriveInfo);
                     ManagementObjectCollection OSCollection = OSSearcher.Get();
                     foreach (ManagementObject queryObj in OSCollection)
                     {
@@ -431,9 +431,9 @@ namespace COMPUTER
                 #region Mouse
                 try
                 {
-                    ObjectQuery VinputInfo = new ObjectQuery("SELECT * FROM Win32_PointingDevice");
+                    ObjectQuery getMouseInfo = new ObjectQuery("SELECT * FROM Win32_PointingDevice");
 
-                    ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, VinputInfo);
+                    ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, getMouseInfo);
 
                     ManagementObjectCollection OSCollection = OSSearcher.Get();
 
@@ -457,9 +457,9 @@ namespace COMPUTER
                 #region Logical Disk
                 try
                 {
-                    ObjectQuery LogicalinputInfo = new ObjectQuery("SELECT * FROM Win32_LogicalDisk");
+                    ObjectQuery getLogicalDiskInfo = new ObjectQuery("SELECT * FROM Win32_LogicalDisk");
 
-                    ManagementObjectSearcher LogicalSearcher = new ManagementObjectSearcher(Mgmt, LogicalinputInfo);
+                    ManagementObjectSearcher LogicalSearcher = new ManagementObjectSearcher(Mgmt, getLogicalDiskInfo);
 
                     ManagementObjectCollection LogicalCollection = LogicalSearcher.Get();
 
@@ -497,9 +497,9 @@ namespace COMPUTER
 
                     // Only adapters with IP enabled are read, and the loop stops after the first
                     // one, so only one IP and MAC pair is reported.
-                    ObjectQuery getGenera1Info = new ObjectQuery("SELECT * FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled = 'TRUE'");
+                    ObjectQuery getNetworkConfigInfo = new ObjectQuery("SELECT * FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled = 'TRUE'");
 
-                    ManagementObjectSearcher MACSearcher = new ManagementObjectSearcher(Mgmt, getGenera1Info);
+                    ManagementObjectSearcher MACSearcher = new ManagementObjectSearcher(Mgmt, getNetworkConfigInfo);
 
                     ManagementObjectCollection QueryCollect = MACSearcher.Get();
 
@@ -618,12 +618,12 @@ namespace COMPUTER
             bool direct = g.CustmCheck(Cdt, "Directory");
             if (direct)
             {
-                #region Direcory
+                #region Directory
                 try
                 {
-                    ObjectQuery getDirecoryInfo = new ObjectQuery("SELECT * FROM Win32_Directory");
+                    ObjectQuery getDirectoryInfo = new ObjectQuery("SELECT * FROM Win32_Directory");
 
-                    ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, getDirecoryInfo);
+                    ManagementObjectSearcher OSSearcher = new ManagementObjectSearcher(Mgmt, getDirectoryInfo);
 
                     ManagementObjectCollection OSCollection = OSSearcher.Get();
 
@@ -753,22 +753,22 @@ namespace COMPUTER
                         }
 
                         //// Capture operating system version on which this code is run
-                        String OSVersionNumber = "";
-                        int OSVersionLength = 0;
+                        String OSCaption = "";
+                        int win2000Index = 0;
 
-                        ManagementObjectCollection OSVersionCP = getProcessCollection("SELECT * FROM Win32_OperatingSystem");
-                        foreach (ManagementObject queryObj in OSVersionCP)
+                        ManagementObjectCollection OSCollection = getProcessCollection("SELECT * FROM Win32_OperatingSystem");
+                        foreach (ManagementObject queryObj in OSCollection)
                         {
-                            OSVersionNumber = queryObj["Caption"].ToString();
-                            // OSVersionLength holds the index of "2000" in the OS caption, or -1
+                            OSCaption = queryObj["Caption"].ToString();
+                            // win2000Index holds the index of "2000" in the OS caption, or -1
                             // when it is absent. Windows 2000 has no formatted counters, so only
                             // it gets raw counter values; XP and every later system get the
                             // formatted ones.
-                            OSVersionLength = OSVersionNumber.LastIndexOf("2000");
+                            win2000Index = OSCaption.LastIndexOf("2000");
                         }
 
                         ManagementObjectCollection perfCollection;
-                        if (OSVersionLength < 0)
+                        if (win2000Index < 0)
                         {
                             perfCollection = getProcessCollection("SELECT * FROM Win32_PerfFormattedData_PerfProc_Process");
                         }
@@ -875,8 +875,8 @@ namespace COMPUTER
         {
             ManagementObjectSearcher objectSearcher;
             ManagementObjectCollection objSearcherCollection = null;
-            ObjectQuery guery = new ObjectQuery(stringQuery);
-            objectSearcher = new ManagementObjectSearcher(Mgmt1, guery);
+            ObjectQuery query = new ObjectQuery(stringQuery);
+            objectSearcher = new ManagementObjectSearcher(Mgmt1, query);
             try
             {
                 objSearcherCollection = objectSearcher.Get();

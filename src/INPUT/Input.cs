@@ -31,14 +31,14 @@ namespace INPUT
                 {
                     ObjectQuery objQuery = new ObjectQuery("SELECT * FROM Win32_Keyboard");
                     ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, objQuery);
-                    ManagementObjectCollection model = searcher.Get();
+                    ManagementObjectCollection collection = searcher.Get();
 
                     try
                     {
 
                         // Every keyboard uses the same ItemSub "Keyboard", so with several
                         // keyboards their rows share one key and are told apart only by order.
-                        foreach (ManagementObject mo in model)
+                        foreach (ManagementObject mo in collection)
                         {
                             DataRow dr = gr.getRow(dt, "InPut", "Keyboard", "Keyboard", "Caption", mo);
                             dt.Rows.Add(dr);
@@ -83,14 +83,14 @@ namespace INPUT
                 {
                     ObjectQuery objQuery = new ObjectQuery("SELECT * FROM Win32_PointingDevice");
                     ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, objQuery);
-                    ManagementObjectCollection model = searcher.Get();
+                    ManagementObjectCollection collection = searcher.Get();
 
                     try
                     {
 
                         // Likewise all pointing devices share ItemSub "Mouse"; a failing device
                         // ends the loop but keeps rows already added.
-                        foreach (ManagementObject mo in model)
+                        foreach (ManagementObject mo in collection)
                         {
                             DataRow dr = gr.getRow(dt, "InPut", "Mouse", "Mouse", "Name", mo);
                             dt.Rows.Add(dr);

@@ -12,8 +12,8 @@ namespace MISC
 		/// </summary>
 		public DataTable getMiscDetails(System.Data.DataTable cdt, System.Management.ManagementScope Mgmt)
 		{
-			DataTableFilelds.TABLE dt = new DataTableFilelds.TABLE();
-			System.Data.DataTable tmdt = dt.dTable();
+			DataTableFilelds.TABLE tableField = new DataTableFilelds.TABLE();
+			System.Data.DataTable tmdt = tableField.dTable();
 			GetRow.getrow getrow = new GetRow.getrow();
 			// CustmCheck decides from cdt whether this section runs. When it returns false no
 			// query is made and no rows for the header are added.
@@ -23,37 +23,37 @@ namespace MISC
 				try
 				{
 					// Battery Status Information
-					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_Battery");
-					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
+					ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_Battery");
+					ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
 					// Get runs the query against the given scope, so a remote machine is read when
 					// Mgmt points to one. Connection or access errors surface here or during
 					// enumeration.
-					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					ManagementObjectCollection collection = searcher.Get();
 					try
 					{
 						// A machine with no battery returns an empty collection and adds no rows,
 						// with no error row either.
-						foreach (ManagementObject Mngtray in MngtrayCollection)
+						foreach (ManagementObject queryObj in collection)
 						{
-							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Name", Mngtray);
+							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Name", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Caption", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Caption", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "BatteryRechargeTime", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "BatteryRechargeTime", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Availability", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "Availability", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "FullChargeCapacity", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "FullChargeCapacity", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "EstimatedRunTime", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "EstimatedRunTime", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "InstallDate", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "InstallDate", queryObj);
 							tmdt.Rows.Add(tmrn);
 							// FullChargeCapacity is also added above, so each battery produces
 							// this row twice.
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "FullChargeCapacity", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "FullChargeCapacity", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "ExpectedBatteryLife", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "Battery", "ExpectedBatteryLife", queryObj);
 							tmdt.Rows.Add(tmrn);
 						}
 					}
@@ -81,38 +81,38 @@ namespace MISC
 				try
 				{
 					// Battery Status Information
-					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_PortableBattery");
-					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
-					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_PortableBattery");
+					ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+					ManagementObjectCollection collection = searcher.Get();
 					try
 					{
 						// Errors here and from the query above are recorded as an error row, as the
 						// other sections do.
-						foreach (ManagementObject Mngtray in MngtrayCollection)
+						foreach (ManagementObject queryObj in collection)
 						{
-							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Name", Mngtray);
+							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Name", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Caption", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Caption", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "BatteryRechargeTime", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "BatteryRechargeTime", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "DesignVoltage", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "DesignVoltage", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "EstimatedChargeRemaining", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "EstimatedChargeRemaining", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "EstimatedRunTime", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "EstimatedRunTime", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "ExpectedBatteryLife", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "ExpectedBatteryLife", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "FullChargeCapacity", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "FullChargeCapacity", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "MaxRechargeTime", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "MaxRechargeTime", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Manufacturer", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "Manufacturer", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "TimeOnBattery", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "TimeOnBattery", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "TimeToFullCharge", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "PowerManagement", "PortableBattery", "TimeToFullCharge", queryObj);
 							tmdt.Rows.Add(tmrn);
 						}
 					}
@@ -133,28 +133,28 @@ namespace MISC
 				try
 				{
 					// Fan Status Information
-					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_Fan");
-					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
-					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_Fan");
+					ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+					ManagementObjectCollection collection = searcher.Get();
 					try
 					{
 						// Enumeration errors, like a query error in the outer catch, add an error row
 						// after the fans read so far.
-						foreach (ManagementObject Mngtray in MngtrayCollection)
+						foreach (ManagementObject queryObj in collection)
 						{
-							DataRow dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "Name", Mngtray);
+							DataRow dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "Name", queryObj);
 							tmdt.Rows.Add(dtr);
-							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "SystemName", Mngtray);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "SystemName", queryObj);
 							tmdt.Rows.Add(dtr);
-							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "DesiredSpeed", Mngtray);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "DesiredSpeed", queryObj);
 							tmdt.Rows.Add(dtr);
-							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "DeviceID", Mngtray);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "DeviceID", queryObj);
 							tmdt.Rows.Add(dtr);
-							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "ActiveCooling", Mngtray);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "ActiveCooling", queryObj);
 							tmdt.Rows.Add(dtr);
-							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "Status", Mngtray);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "Status", queryObj);
 							tmdt.Rows.Add(dtr);
-							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "VariableSpeed", Mngtray);
+							dtr = getrow.getRow(tmdt, "MISC", "CoolingDevices", "Fan", "VariableSpeed", queryObj);
 							tmdt.Rows.Add(dtr);
 						}
 					}
@@ -181,12 +181,12 @@ namespace MISC
 				try
 				{
 					// Regional Status Information
-					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_LocalTime");
-					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
-					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_LocalTime");
+					ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+					ManagementObjectCollection collection = searcher.Get();
 					try
 					{
-						foreach (ManagementObject Mngtray in MngtrayCollection)
+						foreach (ManagementObject queryObj in collection)
 						{
 							// This row joins the separate hour, minute and second values into one
 							// display string. For example, 9, 5 and 7 give "9:5:7", with no zero
@@ -198,7 +198,7 @@ namespace MISC
 							tmrn["Item"] = "Time";
 							try
 							{
-								tmrn["Value"] = Mngtray["Hour"] + ":" + Mngtray["Minute"] + ":" + Mngtray["Second"];
+								tmrn["Value"] = queryObj["Hour"] + ":" + queryObj["Minute"] + ":" + queryObj["Second"];
 							}
 							catch (Exception ex)
 							{
@@ -210,11 +210,11 @@ namespace MISC
 							tmdt.Rows.Add(tmrn);
 							// The separate parts are still added after the combined row, so the
 							// same values appear twice in different forms.
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Hour", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Hour", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Minute", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Minute", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Second", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Second", queryObj);
 							tmdt.Rows.Add(tmrn);
 							tmrn = tmdt.NewRow();
 							tmrn["CategoryId"] = "MISC";
@@ -225,24 +225,24 @@ namespace MISC
 							{
 								// The date is written day first with colons, for example
 								// 3:11:2024, not in the machine's regional format.
-								tmrn["Value"] = Mngtray["Day"] + ":" + Mngtray["Month"] + ":" + Mngtray["Year"];
+								tmrn["Value"] = queryObj["Day"] + ":" + queryObj["Month"] + ":" + queryObj["Year"];
 							}
 							catch (Exception ex)
 							{
 								tmrn["value"] = ex.Message;
 							}
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Day", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Day", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "DayOfWeek", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "DayOfWeek", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "WeekInMonth", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "WeekInMonth", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Month", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Month", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Quarter", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Quarter", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Year", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "Time", "Year", queryObj);
 							tmdt.Rows.Add(tmrn);
 						}
 					}
@@ -263,24 +263,24 @@ namespace MISC
 				try
 				{
 					// Regional Status Information
-					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_TimeZone");
-					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
-					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_TimeZone");
+					ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+					ManagementObjectCollection collection = searcher.Get();
 					try
 					{
-						foreach (ManagementObject Mngtray in MngtrayCollection)
+						foreach (ManagementObject queryObj in collection)
 						{
 							// Bias is the zone's offset from UTC in minutes as WMI reports it,
 							// copied through without conversion.
-							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "Bias", Mngtray);
+							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "Bias", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "Caption", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "Caption", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "DaylightBias", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "DaylightBias", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "DaylightName", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "DaylightName", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "StandardYear", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "TimeZone", "StandardYear", queryObj);
 							tmdt.Rows.Add(tmrn);
 						}
 					}
@@ -301,32 +301,32 @@ namespace MISC
 				try
 				{
 					// Regional Status Information
-					ObjectQuery MngtraysQuery = new ObjectQuery("SELECT * FROM Win32_UTCTime");
-					ManagementObjectSearcher MngtrayObjs = new ManagementObjectSearcher(Mgmt, MngtraysQuery);
-					ManagementObjectCollection MngtrayCollection = MngtrayObjs.Get();
+					ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_UTCTime");
+					ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+					ManagementObjectCollection collection = searcher.Get();
 					try
 					{
-						foreach (ManagementObject Mngtray in MngtrayCollection)
+						foreach (ManagementObject queryObj in collection)
 						{
 							// UTC fields are added one by one with no combined time or date row,
 							// unlike the local time block.
-							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Day", Mngtray);
+							System.Data.DataRow tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Day", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "DayOfWeek", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "DayOfWeek", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Hour", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Hour", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Minute", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Minute", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Month", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Month", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Quarter", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Quarter", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Second", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Second", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "WeekInMonth", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "WeekInMonth", queryObj);
 							tmdt.Rows.Add(tmrn);
-							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Year", Mngtray);
+							tmrn = getrow.getRow(tmdt, "MISC", "Region", "UTCTime", "Year", queryObj);
 							tmdt.Rows.Add(tmrn);
 						}
 					}

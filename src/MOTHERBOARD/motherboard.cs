@@ -30,9 +30,9 @@ namespace MOTHERBOARD
                 // added for earlier instances stay in the table.
                 try
                 {
-                    ObjectQuery scope = new ObjectQuery("SELECT * FROM Win32_BaseBoard");
-                    ManagementObjectSearcher dbCollection = new ManagementObjectSearcher(Mgmt, scope);
-                    ManagementObjectCollection queryCollection = dbCollection.Get();
+                    ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_BaseBoard");
+                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+                    ManagementObjectCollection queryCollection = searcher.Get();
 
                     // Every instance shares the item label "BaseBoard", so on a machine reporting
                     // more than one board their rows sit under the same label and are told apart
@@ -62,9 +62,9 @@ namespace MOTHERBOARD
             {
                 try
                 {
-                    ObjectQuery scope = new ObjectQuery("SELECT * FROM Win32_BIOS");
-                    ManagementObjectSearcher dbCollection = new ManagementObjectSearcher(Mgmt, scope);
-                    ManagementObjectCollection queryCollection = dbCollection.Get();
+                    ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_BIOS");
+                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+                    ManagementObjectCollection queryCollection = searcher.Get();
 
                     foreach (ManagementObject itCollData in queryCollection)
                     {
@@ -99,9 +99,9 @@ namespace MOTHERBOARD
             {
                 try
                 {
-                    ObjectQuery scope = new ObjectQuery("SELECT * FROM Win32_Bus");
-                    ManagementObjectSearcher dbCollection = new ManagementObjectSearcher(Mgmt, scope);
-                    ManagementObjectCollection queryCollection = dbCollection.Get();
+                    ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_Bus");
+                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+                    ManagementObjectCollection queryCollection = searcher.Get();
                     // Buses have no label fit for display, so they are numbered from 1 in query
                     // order, as in "Bus1", "Bus2". The numbering can change between runs if WMI
                     // returns buses in a different order.
@@ -140,9 +140,9 @@ namespace MOTHERBOARD
             {
                 try
                 {
-                    ObjectQuery scope = new ObjectQuery("SELECT * FROM Win32_MotherboardDevice");
-                    ManagementObjectSearcher dbCollection = new ManagementObjectSearcher(Mgmt, scope);
-                    ManagementObjectCollection queryCollection = dbCollection.Get();
+                    ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_MotherboardDevice");
+                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+                    ManagementObjectCollection queryCollection = searcher.Get();
 
                     foreach (ManagementObject itCollData in queryCollection)
                     {
@@ -178,9 +178,9 @@ namespace MOTHERBOARD
             {
                 try
                 {
-                    ObjectQuery scope = new ObjectQuery("SELECT * FROM Win32_SystemSlot");
-                    ManagementObjectSearcher dbCollection = new ManagementObjectSearcher(Mgmt, scope);
-                    ManagementObjectCollection queryCollection = dbCollection.Get();
+                    ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_SystemSlot");
+                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+                    ManagementObjectCollection queryCollection = searcher.Get();
 
                     foreach (ManagementObject itCollData in queryCollection)
                     {
@@ -228,9 +228,9 @@ namespace MOTHERBOARD
             {
                 try
                 {
-                    ObjectQuery scope = new ObjectQuery("SELECT * FROM Win32_Processor");
-                    ManagementObjectSearcher dbCollection = new ManagementObjectSearcher(Mgmt, scope);
-                    ManagementObjectCollection queryCollection = dbCollection.Get();
+                    ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_Processor");
+                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(Mgmt, query);
+                    ManagementObjectCollection queryCollection = searcher.Get();
 
                     foreach (ManagementObject itCollData in queryCollection)
                     {

@@ -149,13 +149,13 @@ namespace NETWORK
 							}
 							string dhcpExpires;
 							string dhcpObtain;
-							string DNSDomain;
+							string searchOrder;
 							string ForwardBufferMemory;
 							string ipaddress;
 							string IPSecPermitTCPPorts;
 							string IPSecPermitUDPPorts;
 							string IPSubnet;
-							string date;
+							string defaultIPGateway;
 
 							DataRow drw;
 							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"ArpAlwaysSourceRoute",mo);
@@ -169,10 +169,9 @@ namespace NETWORK
 							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DeadGWDetectEnabled",mo);
 							dt.Rows.Add(drw);
 							// Array-valued properties are flattened into one string by
-							// StringArraytoString before storage. The variable name does not
-							// reflect its content here.
-							date = gt.StringArraytoString("DefaultIPGateway",mo);
-							drw = gt.addRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DefaultIPGateway",date);
+							// StringArraytoString before storage.
+							defaultIPGateway = gt.StringArraytoString("DefaultIPGateway",mo);
+							drw = gt.addRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DefaultIPGateway",defaultIPGateway);
 							dt.Rows.Add(drw);
 							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"Description",mo);
 							dt.Rows.Add(drw);
@@ -192,17 +191,16 @@ namespace NETWORK
 							dt.Rows.Add(drw);
 							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DNSDomain",mo);
 							dt.Rows.Add(drw);
-							DNSDomain = gt.StringArraytoString("DNSDomainSuffixSearchOrder",mo);
-							drw = gt.addRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DNSDomainSuffixSearchOrder",DNSDomain);
+							searchOrder = gt.StringArraytoString("DNSDomainSuffixSearchOrder",mo);
+							drw = gt.addRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DNSDomainSuffixSearchOrder",searchOrder);
 							dt.Rows.Add(drw);
 							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DNSEnabledForWINSResolution",mo);
 							dt.Rows.Add(drw);
 							drw = gt.getRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DNSHostName",mo);
 							dt.Rows.Add(drw);
-							// The DNSDomain variable is reused to hold the server search order
-							// text.
-							DNSDomain = gt.StringArraytoString("DNSServerSearchOrder",mo);
-							drw = gt.addRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DNSServerSearchOrder",DNSDomain);
+							// searchOrder also holds the server search order text.
+							searchOrder = gt.StringArraytoString("DNSServerSearchOrder",mo);
+							drw = gt.addRow(dt,"Network","NetworkAdapterConfiguration",mo["Description"].ToString(),"DNSServerSearchOrder",searchOrder);
 							dt.Rows.Add(drw);
 							// The text " KB" is appended after convertToMB returns, so the unit in
 							// the report comes from this literal, not from the helper.

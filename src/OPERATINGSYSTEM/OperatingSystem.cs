@@ -24,8 +24,8 @@ namespace OPERATINGSYSTEM
             GetRow.getrow gr = new GetRow.getrow();
             // Each section below asks CustmCheck with its own section name, so any mix of sections
             // can be requested through cdt.
-            bool age = gr.CustmCheck(cdt, "OperatingSystemInfo");
-            if (age == true)
+            bool Win32_OperatingSystem_check = gr.CustmCheck(cdt, "OperatingSystemInfo");
+            if (Win32_OperatingSystem_check == true)
             {
                 // The outer try covers building and running the query. The inner try covers
                 // reading the results. A failure in either is swallowed, so later sections still

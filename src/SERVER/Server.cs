@@ -8,7 +8,7 @@ namespace SERVER
 {
     /// <summary>
     /// Collects account, group, logon-session and environment-variable details from one machine
-    /// into the shared four-column row layout (CategoryId, ItemHeader, ItemSub, Item, Value).
+    /// into the shared five-column row layout (CategoryId, ItemHeader, ItemSub, Item, Value).
     /// </summary>
     public class server
     {
@@ -21,8 +21,8 @@ namespace SERVER
             String Result = string.Empty;
             try
             {
-                ManagementObjectSearcher mos = new ManagementObjectSearcher(@"root\directory\LDAP", "SELECT * FROM RootDSE");
-                foreach (ManagementObject queryObj in mos.Get())
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\directory\LDAP", "SELECT * FROM RootDSE");
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
                     // A RootDSE object without serverName ends the scan and leaves whatever was
                     // taken so far, usually the empty string.
@@ -73,13 +73,13 @@ namespace SERVER
                     // from the caller, while GetServerName always asks the local directory
                     // namespace.
                     ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, objQuery);
-                    ManagementObjectCollection model = searcher.Get();
+                    ManagementObjectCollection collection = searcher.Get();
 
                     try
                     {
                         // An exception part way through stops this category but keeps the rows
                         // already added for earlier accounts.
-                        foreach (ManagementObject mo in model)
+                        foreach (ManagementObject mo in collection)
                         {
                             // Throws when LocalAccount is missing, which ends the account loop
                             // before any row of that account is added.
@@ -149,11 +149,11 @@ namespace SERVER
                     else
                         objQuery = new ObjectQuery("SELECT * FROM Win32_Group WHERE LocalAccount = 'TRUE'");
                     ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, objQuery);
-                    ManagementObjectCollection model = searcher.Get();
+                    ManagementObjectCollection collection = searcher.Get();
 
                     try
                     {
-                        foreach (ManagementObject mo in model)
+                        foreach (ManagementObject mo in collection)
                         {
                             DataRow dr = gr.getRow(dt, "Server", "Group", mo["Name"].ToString(), "Caption", mo);
                             dt.Rows.Add(dr);
@@ -198,7 +198,7 @@ namespace SERVER
                 {
                     ObjectQuery objQuery = new ObjectQuery("SELECT * FROM Win32_LogonSession");
                     ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, objQuery);
-                    ManagementObjectCollection model = searcher.Get();
+                    ManagementObjectCollection collection = searcher.Get();
 
                     try
                     {
@@ -206,7 +206,7 @@ namespace SERVER
                         // ... in enumeration order; the numbers are not stable across runs.
                         int i = 1;
 
-                        foreach (ManagementObject mo in model)
+                        foreach (ManagementObject mo in collection)
                         {
                             DataRow dr = gr.getRow(dt, "Server", "Logon", "Logon" + i, "AuthenticationPackage", mo);
                             dt.Rows.Add(dr);
@@ -258,10 +258,10 @@ namespace SERVER
                     ObjectQuery objQuery = new ObjectQuery("SELECT * FROM Win32_Environment");
 
                     ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, objQuery);
-                    ManagementObjectCollection model = searcher.Get();
+                    ManagementObjectCollection collection = searcher.Get();
                     try
                     {
-                        foreach (ManagementObject mo in model)
+                        foreach (ManagementObject mo in collection)
                         {
                             // The key joins variable name and owner, e.g. "Path-<SYSTEM>", because
                             // the same variable name exists once per user; a null UserName ends

@@ -13,12 +13,12 @@ namespace SOFTWARES
         /// Reads one registry value as a string. A missing value, a null key or any read error all
         /// give an empty string, so callers never see null.
         /// </summary>
-        public string subkeyvalue(RegistryKey reg, string Prorperty)
+        public string subkeyvalue(RegistryKey reg, string property)
         {
             string stPropertyValue = string.Empty;
             try
             {
-                stPropertyValue = Convert.ToString(reg.GetValue(Prorperty));
+                stPropertyValue = Convert.ToString(reg.GetValue(property));
                 if (stPropertyValue == "")
                 {
                     stPropertyValue = "";

@@ -1021,7 +1021,7 @@ namespace SystemInfo
 
             if (sys.ShowDialog(this) == DialogResult.OK)
             {
-                remoteSystemText.Text = sys.str;
+                remoteSystemText.Text = sys.systemName;
             }
         }
 

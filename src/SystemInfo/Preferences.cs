@@ -1826,10 +1826,10 @@ namespace SystemInfo
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            bool _bool = true;
+            bool saved = true;
             if (treeviewSelectedNode == "File Settings")
             {
-                _bool = btnOKClick("FilesTable.xml", lbDirectoryAdd);
+                saved = btnOKClick("FilesTable.xml", lbDirectoryAdd);
             }
             else
                 if (treeviewSelectedNode == "Registry Settings")
@@ -1837,7 +1837,7 @@ namespace SystemInfo
                     btnOKClick_FileRegistry(lbDirectoryAdd, "HKEYTable.Xml");
 
                 }
-            if (_bool)
+            if (saved)
             {
                 Close();
                 return;

@@ -9,7 +9,7 @@ namespace SystemInfo
         /// <summary>
         /// The chosen computer, read by NewSystem when the dialog returns OK.
         /// </summary>
-        public string str;
+        public string systemName;
 
         public SystemsInDomain()
         {
@@ -40,7 +40,7 @@ namespace SystemInfo
         {
             if (lstSystems.SelectedItem != null)
             {
-                str = lstSystems.SelectedItem.ToString();
+                systemName = lstSystems.SelectedItem.ToString();
                 this.DialogResult = DialogResult.OK;
             }
         }
