@@ -273,14 +273,14 @@ namespace FilesAndRegistry
                     {
                         key = valueNames[i];
                     }
-                    object obkey = regKeyRead1.GetValue(valueNames[i]);
-                    string a = obkey.ToString();
+                    object valueObject = regKeyRead1.GetValue(valueNames[i]);
+                    string valueText = valueObject.ToString();
 
                     string value = " ";
                     // The type is detected from the ToString text of the value. Multi-string and
                     // binary values are joined with spaces after a leading space, and bytes are
                     // written in decimal, for example bytes 1 and 255 become " 1 255 ".
-                    if (a == "System.String[]")
+                    if (valueText == "System.String[]")
                     {
                         string[] getValue = (string[])regKeyRead1.GetValue(valueNames[i]);
                         for (int count = 0; count < getValue.Length; count++)
@@ -288,7 +288,7 @@ namespace FilesAndRegistry
                             value = value + getValue[count] + " ";
                         }
                     }
-                    else if (a == "System.Byte[]")
+                    else if (valueText == "System.Byte[]")
                     {
                         byte[] getValue = (byte[])regKeyRead1.GetValue(valueNames[i]);
                         for (int count = 0; count < getValue.Length; count++)
@@ -298,20 +298,20 @@ namespace FilesAndRegistry
                     }
                     else
                     {
-                        value = a;
+                        value = valueText;
                     }
-                    string it2 = regKeyRead1.Name;
+                    string item = regKeyRead1.Name;
 
                     // The item is made relative by cutting off CompleteKey, so it keeps its
                     // leading backslash. The chosen key itself is shown as ".".
-                    if (it2 != CompleteKey)
-                    { it2 = it2.Substring(CompleteKey.Length); }
+                    if (item != CompleteKey)
+                    { item = item.Substring(CompleteKey.Length); }
                     else
                     {
-                        it2 = ".";
+                        item = ".";
                     }
 
-                    DataRow dr = gr.addRow(dt, "Registry Key", KeyName, it2, key, value);
+                    DataRow dr = gr.addRow(dt, "Registry Key", KeyName, item, key, value);
                     dt.Rows.Add(dr);
                 }
                 catch (Exception ex)
